@@ -150,7 +150,7 @@ public class Ash01Ctrl : MonoBehaviour
     {
         // All boss logic runs only while the game is in Stay state, so timers and attacks freeze
         // in any other state.
-        if (GameInfo.State == GameInfo.eState.Stay)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             CheckHit();      // やられ判定
             // CheckHitCH returns true only when the final phase is finished; the object is
@@ -537,7 +537,7 @@ public class Ash01Ctrl : MonoBehaviour
                     else if (rd > 30) {    // ばっかん
                         SetAtk(ATK_21_BOOM_B);
                     }
-                    else if (rd > 30) {    // 召喚
+                    else if (rd > 20) {    // 召喚
                         if (numActAtkOld != ATK_43_SHOUKAN) {
                             SetAtk(ATK_43_SHOUKAN);
                         }

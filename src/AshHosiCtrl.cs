@@ -41,7 +41,7 @@ public class AshHosiCtrl : MonoBehaviour
     void Update()
     {
         // Stop
-        if (GameInfo.State != GameInfo.eState.Game)
+        if (GameInfo.State != GameInfo.States.Game)
         {
             return;
         }

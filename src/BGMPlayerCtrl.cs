@@ -109,7 +109,7 @@ public class BGMPlayerCtrl : MonoBehaviour
     {
         Bgms bgmNew = Bgms.None;
 
-        if (stageNum == GameInfo.SNum.Title)
+        if (stageNum == GameInfo.SNum.Home)
         {
             //タイトル
             bgmNew = Bgms.BugiiBeer;

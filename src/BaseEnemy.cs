@@ -66,7 +66,7 @@ public class BaseEnemy : MonoBehaviour
             {
                 // Only these kinds deal damage, but a one-shot effect is still consumed even when
                 // its kind does none.
-                if ((ScOE.GetKind() == ObjEfc.eKind.Danger) || (ScOE.GetKind() == ObjEfc.eKind.Attack) || (ScOE.GetKind() == ObjEfc.eKind.AtkP_penet))
+                if ((ScOE.GetKind() == ObjEfc.eKind.Danger) || (ScOE.GetKind() == ObjEfc.eKind.AtkP) || (ScOE.GetKind() == ObjEfc.eKind.AtkP_penet))
                 {
                     hp -= ScOE.GetPower();
                     ScOE.SetHitSE(transform.parent);

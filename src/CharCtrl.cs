@@ -118,7 +118,7 @@ public class CharCtrl : MonoBehaviour
         // stage, in area 9 of Stage5, or for the PLEX object itself.
         if(SysData.GetMemory() == MemImgCtrl.EnMem.mem10Imt)
         {
-            if (GameInfo.StageNum != GameInfo.SNum.None)
+            if (GameInfo.StageNum != GameInfo.SNum.Home)
             {
                 if (GameInfo.StageNum != GameInfo.SNum.Stage5 || GameInfo.AreaNum != 9)
                 {
@@ -235,7 +235,7 @@ public class CharCtrl : MonoBehaviour
     /// </summary>
     private void Update()
     {
-        if( GameInfo.State == GameInfo.States.Play)
+        if( GameInfo.State == GameInfo.States.Game)
         {
             if (FlagReInit)
             {
@@ -252,9 +252,9 @@ public class CharCtrl : MonoBehaviour
                     WorkChar();
                     keyL = InfoKey.KeyLR;
                     onBtnB = InfoKey.OnBtnB;
-                    if (TrbSt == Option.eTroubleshooter.kyoha)
+                    if (TrbSt == Option.eTroubleshooter.sachi)
                     {
-                        // kyoha also jumps on button C, so a throw press doubles as a jump press.
+                        // sachi also jumps on button C.
                         onBtnB = InfoKey.OnBtnB || InfoKey.OnBtnC;
                     }
                     else if (TrbSt == Option.eTroubleshooter.mayu)
@@ -298,7 +298,7 @@ public class CharCtrl : MonoBehaviour
     private void WorkChar()
     {
         CheckKeyInput(true);
-        if (GameInfo.State == GameInfo.States.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (TrbSt == Option.eTroubleshooter.kyoha ||
                 TrbSt == Option.eTroubleshooter.ringo)

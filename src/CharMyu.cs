@@ -75,7 +75,7 @@ public class CharMyu : MonoBehaviour
 
     private void Update()
     {
-        if (GameInfo.State == GameInfo.States.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // A companion lost by other means leaves the miss ring at its last position, plus a
             // hit stop.

@@ -61,7 +61,7 @@ public class CzhCtrl : MonoBehaviour
     void Update()
     {
         //ゲーム進行状態のチェック//
-        if (GameInfo.State == GameInfo.PlyState.Null)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             //キー入力を探索
             CheckKeyInput();
@@ -99,7 +99,7 @@ public class CzhCtrl : MonoBehaviour
     private void CheckKeyInput()
     {
         //カーソルOFFコントロール以外 即ちプレイヤーコントロール
-        if ((GameInfo.ControlTgt == GameInfo.CTgt.None) || (GameInfo.ControlTgt == GameInfo.CTgt.FH))
+        if ((GameInfo.ControlTgt == GameInfo.CTgt.Char) || (GameInfo.ControlTgt == GameInfo.CTgt.FH))
         {
             // A shot fires on Up, or within the buffer window from an earlier Up press made while
             // a shot was still alive.

@@ -37,7 +37,7 @@ public class DemonHCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.PlyState.Null)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // A negative lossyScale.x means a mirrored parent. Negating the local x keeps this
             // object unmirrored while play is active.

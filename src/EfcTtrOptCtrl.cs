@@ -49,7 +49,7 @@ public class EfcTtrOptCtrl : MonoBehaviour
     void Update()
     {     
         // All timers freeze unless the game is in the Cont state.
-        if(GameInfo.State == GameInfo.eState.Cont)
+        if(GameInfo.State == GameInfo.States.Game)
         {  
             if(timerWait > 0.0f)
             {

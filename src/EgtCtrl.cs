@@ -26,7 +26,7 @@ public class EgtCtrl : MonoBehaviour
 		Vector2	workWarpPos = new Vector2 (warpPos.x, warpPos.y + POSY_ADD_WARPOBJ);
 
 		// goMem is shown only on the title stage.
-		if (GameInfo.StageNum != GameInfo.SNum.Title) {
+		if (GameInfo.StageNum != GameInfo.SNum.Home) {
 			goMem.SetActive(false);
 		}
 
@@ -40,7 +40,7 @@ public class EgtCtrl : MonoBehaviour
 	private void SetWarpPos()
 	{
         // Stages and areas not listed keep Vector2.zero as the warp target.
-        if (GameInfo.StageNum == GameInfo.SNum.Title)
+        if (GameInfo.StageNum == GameInfo.SNum.Home)
 		{
 			if(GameInfo.AreaNum == 0) {
 				warpPos = new Vector2 (5f, -2.96f - POSY_ADD_WARPOBJ);

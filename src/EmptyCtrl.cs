@@ -31,9 +31,9 @@ public class EmptyCtrl : MonoBehaviour
     {
         bool retFlag = false;
 
-        // timerF is never set here, so the fade is measured from time 0 rather than from the
-        // moment it starts; once Time.time is past 0.1 the alpha is already 0 or less and the
-        // object is destroyed at the first check.
+        // timerF records when the fade starts (Time.time is past 0.95 s then, never 0); the
+        // alpha falls from 1 to 0 over 0.1 s from that moment.
+        if (timerF == 0f) { timerF = Time.time; }
         alpha.a = 1f - (Time.time - timerF) / 0.1f;
         myRend.material.color = new Color(1, 1, 1, alpha.a);
         if (alpha.a <= 0) { retFlag = true; }

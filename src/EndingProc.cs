@@ -104,7 +104,7 @@ public class EndingProc : MonoBehaviour
         // For any other character no picture is made and goImgEndFull stays empty.
         Option.eTroubleshooter troubleshooter = SysData.GetTroubleshooter();
 
-        if (troubleshooter == Option.eTroubleshooter.sch)
+        if (troubleshooter == Option.eTroubleshooter.sachi)
         {
             if (state == eState.result)
             {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using EventProc;
+using static EventProc;
 
 //===========================================
 // イベントデータ・きょうはのＭＴ　（イベント見た目順）

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using EventProc;
+using static EventProc;
 
 //===========================================
 // イベントデータ・まゆのＭＴ　（イベント見た目順）

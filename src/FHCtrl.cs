@@ -89,7 +89,7 @@ public class FHCtrl : MonoBehaviour
             TrbSt = SysData.GetTroubleshooter();
             // A troubleshooter value not listed here keeps the schwarz defaults set in the field
             // initialisers.
-            if (TrbSt == Option.eTroubleshooter.schwarz)
+            if (TrbSt == Option.eTroubleshooter.sachi)
             {
                 speedLR = SPEED_LR_SCH;
                 speedDown = SPEED_DOWN_SCH;
@@ -135,7 +135,7 @@ public class FHCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.GSta.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (kind == eKind.first)
             {

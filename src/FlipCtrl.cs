@@ -66,7 +66,7 @@ public class FlipCtrl : MonoBehaviour
 
     void Update()
     {
-        if (GameInfo.State == GameInfo.GState.Game)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             CheckKeyInput();
             WorkFlip();
@@ -75,7 +75,7 @@ public class FlipCtrl : MonoBehaviour
 
     private void CheckKeyInput()
     {
-        if (GameInfo.ControlTgt == GameInfo.CTgt.PL || GameInfo.ControlTgt == GameInfo.CTgt.FH)
+        if (GameInfo.ControlTgt == GameInfo.CTgt.Char || GameInfo.ControlTgt == GameInfo.CTgt.FH)
         {
             if (InfoKey.OnUp)
             {

@@ -66,7 +66,7 @@ public class FlipDCtrl : MonoBehaviour
 
     void Update()
     {
-        if (GameInfo.State == GameInfo.GState.Game && flagGet)
+        if (GameInfo.State == GameInfo.States.Game && flagGet)
         {
             CheckKeyInput();
             WorkFlip();
@@ -76,7 +76,7 @@ public class FlipDCtrl : MonoBehaviour
     private void CheckKeyInput()
     {
         // イベント中は実行しない
-        if (GameInfo.ControlTgt == GameInfo.CTgt.PL || GameInfo.ControlTgt == GameInfo.CTgt.FH)
+        if (GameInfo.ControlTgt == GameInfo.CTgt.Char || GameInfo.ControlTgt == GameInfo.CTgt.FH)
         {
             if (InfoKey.OnUp)
             {

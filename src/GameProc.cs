@@ -235,12 +235,12 @@ public class GameProc : MonoBehaviour {
 		// ESC
 		if(InfoKey.OnEsc) {
 			// Both keys open the menu only in the Normal state, never over an open menu or event.
-			if(GameInfo.State == GameInfo.GmSt.Normal) {
+			if(GameInfo.State == GameInfo.States.Game) {
 				scMenuProc.OpenMenu();					// メニューを開く
 			}
 		}
 		// ボタンD
-		if(GameInfo.State == GameInfo.GmSt.Normal && InfoKey.OnBtnD) {
+		if(GameInfo.State == GameInfo.States.Game && InfoKey.OnBtnD) {
 			scMenuProc.OpenMenu();						// メニューを開く
 		}
 	}

@@ -40,7 +40,7 @@ public class HitJumpProc : MonoBehaviour
     {
         // チェックのタイミングを作る
         // 上りで判定できてしまうので
-        if (GameInfo.State == GameInfo.GSta.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // The cooldown only runs while the character is on a surface but not yet grounded, so
             // a rising jump that passes a surface is not counted as a landing.

@@ -13,7 +13,7 @@ public class Imt01Ctrl : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        if (GameInfo.State == GameInfo.GSta.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (scEfcDown.FlagDown)
             {

@@ -76,7 +76,7 @@ public class Imt02Ctrl : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (GameInfo.State == GameInfo.eState.Play)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			bool flagRun = false;
 			if (nowMove == eMove.Act)

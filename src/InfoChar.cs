@@ -30,7 +30,7 @@ public static class InfoChar {
 			case Option.eTroubleshooter.sachi: 	info = NAME_ACT_BTN_C_SCH;	break;
 			case Option.eTroubleshooter.kyoha: 	info = NAME_ACT_BTN_C_KHA;	break;
 			case Option.eTroubleshooter.mayu: 	info = NAME_ACT_BTN_C_MYU;	break;
-			case Option.eTroubleshooter.ringo: 	info = "ジャンプ";			break;
+			case Option.eTroubleshooter.ringo: 	info = NAME_ACT_BTN_C_RGA;	break;
 			default: info = "?"; break;
 		}
 		return info;
@@ -47,7 +47,7 @@ public static class InfoChar {
 			case Option.eTroubleshooter.sachi: 	info = NAME_ACT_BTN_B_SCH;	break;
 			case Option.eTroubleshooter.kyoha: 	info = NAME_ACT_BTN_B_KHA;	break;
 			case Option.eTroubleshooter.mayu: 	info = NAME_ACT_BTN_B_MYU;	break;
-			case Option.eTroubleshooter.ringo: 	info = "ジャンプ";			break;
+			case Option.eTroubleshooter.ringo: 	info = NAME_ACT_BTN_B_RGA;	break;
 			default: info = "?"; break;
 		}
 		return info;

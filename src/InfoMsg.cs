@@ -247,7 +247,7 @@ public static class InfoMsg
         List<MsgData> list = null;
 
         // SNum.None selects the home-area list (listMsg00).
-        if ( GameInfo.StageNum == GameInfo.SNum.None )
+        if ( GameInfo.StageNum == GameInfo.SNum.Home )
         {
             list = new List<MsgData>( listMsg00 );
         }

@@ -22,7 +22,7 @@ public class KeyEndCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.GState.Game)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // Messages are updated before the key check, so the enter prompt appears on the same
             // frame the player arrives.

@@ -57,7 +57,7 @@ public class MemImgCtrl : MonoBehaviour {
 
 	// 毎フレーム処理
 	void Update() {
-		if(GameInfo.State == GameInfo.GmSt.Normal && uiNow != null) {
+		if(GameInfo.State == GameInfo.States.Game && uiNow != null) {
 			// FootHold限定
 			if(GameInfo.ControlTgt == GameInfo.CTgt.FH) {
 				GameObject goPL = scStageProc.GetGoPL();		// プレイヤーのゲームオブジェクト取得

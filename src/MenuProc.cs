@@ -187,7 +187,7 @@ public class MenuProc : MonoBehaviour
         {
             TextMn.text = TXT_MENU_TITLE;
         }
-        else if ((GameInfo.StageNum == GameInfo.eStages.WORLD) || (SysData.ThisData.NewStage < 2))
+        else if ((GameInfo.StageNum == GameInfo.SNum.Home) || (SysData.ThisData.NewStage < 2))
         {
             TextMn.text = TXT_MENU_HOME;
             flagHome = true;

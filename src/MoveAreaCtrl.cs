@@ -24,7 +24,7 @@ public class MoveAreaCtrl : MonoBehaviour
     void Update()
     {
         // Input is checked only during play, so the door does nothing under menus or events.
-        if((GameInfo.State == GameInfo.GState.play && flagInRangePL == true))
+        if((GameInfo.State == GameInfo.States.Game && flagInRangePL == true))
         {
             CheckKeyInput();
         }
@@ -35,7 +35,7 @@ public class MoveAreaCtrl : MonoBehaviour
         if (InfoKey.OnUp)
         {
             //ステージ1ホール脱出時フラグ
-            if(GameInfo.StageNum == GameInfo.SNum.Main)
+            if(GameInfo.StageNum == GameInfo.SNum.Home)
             {
                 // On the Main stage the HomeArea flag records which area the player left from: 1
                 // when leaving area 0, 0 when leaving area 1.

@@ -323,7 +323,7 @@ public class NewGameProc : MonoBehaviour
     string GetCharText(Option.eTroubleshooter ts)
     {
         string wrkStr = "";
-        if (ts == Option.eTroubleshooter.schcho)
+        if (ts == Option.eTroubleshooter.sachi)
         {
             wrkStr = STR_SPACE_CHAR + "大きな駅の地下街にある" + World.RETURN
                 + STR_SPACE_CHAR + "書店の店員さん" + World.RETURN;
@@ -399,7 +399,7 @@ public class NewGameProc : MonoBehaviour
             wrkStr = Option.GetModeText(1) + World.RETURN
                 + STR_SPACE_MODE + Option.GetModeText(2) + World.RETURN;
         }
-        else if (Option.GemeMode == Option.GemeModes.Orange)
+        else if (Option.GemeMode == Option.GemeModes.Goat)
         {
             wrkStr = Option.GetModeText(1) + World.RETURN
                 + STR_SPACE_MODE + Option.GetModeText(2) + World.RETURN;
@@ -414,7 +414,7 @@ public class NewGameProc : MonoBehaviour
         // with no line break.
         if (Option.GemeMode == Option.GemeModes.Sheep)
         {
-            if (ts == Option.eTroubleshooter.schcho)
+            if (ts == Option.eTroubleshooter.sachi)
             {
                 wrkStr += "★★★" + World.RETURN;
             }
@@ -431,7 +431,7 @@ public class NewGameProc : MonoBehaviour
                 wrkStr += "★★★★★★★★" + World.RETURN;
             }
         }
-        else if (Option.GemeMode == Option.GemeModes.Orange)
+        else if (Option.GemeMode == Option.GemeModes.Goat)
         {
             wrkStr += "かわいい" + World.RETURN;
         }
@@ -449,7 +449,7 @@ public class NewGameProc : MonoBehaviour
     void SetImgChar(Option.eTroubleshooter ts)
     {
         ClearImgChar();
-        if (ts == Option.eTroubleshooter.schcho)
+        if (ts == Option.eTroubleshooter.sachi)
         {
             goImgChar = Instantiate(CS_sch, gameObject.transform);
         }

@@ -25,7 +25,7 @@ public class ObjFHPA : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (GameInfo.State == GameInfo.eState.Playing)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			if (flagDest)
 			{

@@ -29,7 +29,7 @@ public class ObjMemCtrl : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (GameInfo.State == GameInfo.eState.Playing)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			CheckKey();
 

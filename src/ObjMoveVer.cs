@@ -32,7 +32,7 @@ public class ObjMoveVer : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (GameInfo.State == GameInfo.eState.Playing && !flagEnd)
+		if (GameInfo.State == GameInfo.States.Game && !flagEnd)
 		{
 			CheckEnd();
 		}

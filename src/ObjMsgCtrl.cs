@@ -52,7 +52,7 @@ public class ObjMsgCtrl : MonoBehaviour
 		else if (typeSet == eTypeSet.StageEnum)
 		{
 			// 臨時で今の絵柄を調べてメッセージを設定
-			if (GameInfo.StageNum == GameInfo.SNum.Undergrd00)
+			if (GameInfo.StageNum == GameInfo.SNum.Home)
 			{
 				// 00は臨時
 				numMsg = CheckCh00((int)numENStg00);
@@ -110,92 +110,92 @@ public class ObjMsgCtrl : MonoBehaviour
 	// 00のメッセージ数を置き換える
 	int CheckCh00(int num)
 	{
-		if (num == (int)InfoMsg.eMsgNameStg00.meet1_01_kyoha ||
-			num == (int)InfoMsg.eMsgNameStg00.meet1_01_mayu ||
-			num == (int)InfoMsg.eMsgNameStg00.meet1_01_ringo)
+		if (num == (int)InfoMsg.eMsgNameStg00.A0_SchHm_Kha ||
+			num == (int)InfoMsg.eMsgNameStg00.A0_SchHm_Myu ||
+			num == (int)InfoMsg.eMsgNameStg00.A0_SchHm_Rga)
 		{
 			// 教狼(1)
 			if (SysData.GetTroubleshooter() == Option.eTroubleshooter.kyoha)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet1_01_kyoha;
+				num = (int)InfoMsg.eMsgNameStg00.A0_SchHm_Kha;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.mayu)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet1_01_mayu;
+				num = (int)InfoMsg.eMsgNameStg00.A0_SchHm_Myu;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.ringo)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet1_01_ringo;
+				num = (int)InfoMsg.eMsgNameStg00.A0_SchHm_Rga;
 			}
 			else
 			{
-				num = (int)InfoMsg.eMsgNameStg00.Defo;
+				num = num;
 			}
 		}
-		else if (num == (int)InfoMsg.eMsgNameStg00.meet2_01_normal ||
-				num == (int)InfoMsg.eMsgNameStg00.meet2_01_mayu ||
-				num == (int)InfoMsg.eMsgNameStg00.meet2_01_ringo)
+		else if (num == (int)InfoMsg.eMsgNameStg00.A0_KhaHm_Sch ||
+				num == (int)InfoMsg.eMsgNameStg00.A0_KhaHm_Myu ||
+				num == (int)InfoMsg.eMsgNameStg00.A0_KhaHm_Rga)
 		{
 			// 眉(2)
-			if (SysData.GetTroubleshooter() == Option.eTroubleshooter.Normal)
+			if (SysData.GetTroubleshooter() == Option.eTroubleshooter.sachi)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet2_01_normal;
+				num = (int)InfoMsg.eMsgNameStg00.A0_KhaHm_Sch;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.mayu)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet2_01_mayu;
+				num = (int)InfoMsg.eMsgNameStg00.A0_KhaHm_Myu;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.ringo)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet2_01_ringo;
+				num = (int)InfoMsg.eMsgNameStg00.A0_KhaHm_Rga;
 			}
 			else
 			{
-				num = (int)InfoMsg.eMsgNameStg00.Defo;
+				num = num;
 			}
 		}
-		else if (num == (int)InfoMsg.eMsgNameStg00.meet3_01_normal ||
-				num == (int)InfoMsg.eMsgNameStg00.meet3_01_kyoha ||
-				num == (int)InfoMsg.eMsgNameStg00.meet3_01_ringo)
+		else if (num == (int)InfoMsg.eMsgNameStg00.A0_MyuHm_Sch ||
+				num == (int)InfoMsg.eMsgNameStg00.A0_MyuHm_Kha ||
+				num == (int)InfoMsg.eMsgNameStg00.A0_MyuHm_Rga)
 		{
 			// 林檎(3)
-			if (SysData.GetTroubleshooter() == Option.eTroubleshooter.Normal)
+			if (SysData.GetTroubleshooter() == Option.eTroubleshooter.sachi)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet3_01_normal;
+				num = (int)InfoMsg.eMsgNameStg00.A0_MyuHm_Sch;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.kyoha)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet3_01_kyoha;
+				num = (int)InfoMsg.eMsgNameStg00.A0_MyuHm_Kha;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.ringo)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.meet3_01_ringo;
+				num = (int)InfoMsg.eMsgNameStg00.A0_MyuHm_Rga;
 			}
 			else
 			{
-				num = (int)InfoMsg.eMsgNameStg00.Defo;
+				num = num;
 			}
 		}
-		else if (num == (int)InfoMsg.eMsgNameStg00.msg_end1_Dy ||
-					num == (int)InfoMsg.eMsgNameStg00.msg_end2_Ng ||
-					num == (int)InfoMsg.eMsgNameStg00.msg_end3_Sk)
+		else if (num == (int)InfoMsg.eMsgNameStg00.A1RgaHm_Sch ||
+					num == (int)InfoMsg.eMsgNameStg00.A1RgaHm_Kha ||
+					num == (int)InfoMsg.eMsgNameStg00.A1RgaHm_Myu)
 		{
 			// 最後
-			if (SysData.GetTroubleshooter() == Option.eTroubleshooter.Normal)
+			if (SysData.GetTroubleshooter() == Option.eTroubleshooter.sachi)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.msg_end1_Dy;
+				num = (int)InfoMsg.eMsgNameStg00.A1RgaHm_Sch;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.kyoha)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.msg_end2_Ng;
+				num = (int)InfoMsg.eMsgNameStg00.A1RgaHm_Kha;
 			}
 			else if (SysData.GetTroubleshooter() == Option.eTroubleshooter.mayu)
 			{
-				num = (int)InfoMsg.eMsgNameStg00.msg_end3_Sk;
+				num = (int)InfoMsg.eMsgNameStg00.A1RgaHm_Myu;
 			}
 			else
 			{
-				num = (int)InfoMsg.eMsgNameStg00.Defo;
+				num = num;
 			}
 		}
 		return num;
@@ -244,7 +244,7 @@ public class ObjMsgCtrl : MonoBehaviour
 		if (flagSet)
 		{
 			flagSet = false;
-			if (msgData.Pos == InfoMsg.eMsgPos.Left)
+			if (msgData.Pos == InfoMsg.eMsgPos.left)
 			{
 				scGameProc.SetMsgL(msgData.Str);
 			}
@@ -262,7 +262,7 @@ public class ObjMsgCtrl : MonoBehaviour
 		else if (flagClr)
 		{
 			flagClr = false;
-			if (msgData.Pos == InfoMsg.eMsgPos.Left)
+			if (msgData.Pos == InfoMsg.eMsgPos.left)
 			{
 				scGameProc.SetMsgL(null);
 			}
@@ -312,7 +312,7 @@ public class ObjMsgCtrl : MonoBehaviour
 
 	public void ClearMsg()
 	{
-		if (msgData.Pos == InfoMsg.eMsgPos.Left)
+		if (msgData.Pos == InfoMsg.eMsgPos.left)
 		{
 			scGameProc.SetMsgL(null);
 		}
@@ -334,7 +334,7 @@ public class ObjMsgCtrl : MonoBehaviour
 			if (!flagEnd && timerWait <= 0 && !flagSet)
 			{
 				flagSet = true;
-				if (msgData.Type == InfoMsg.eMsgType.Once)
+				if (msgData.Type == InfoMsg.eMsgType.OneShot)
 				{
 					flagEnd = true;
 				}

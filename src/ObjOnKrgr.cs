@@ -44,7 +44,7 @@ public class ObjOnKrgr : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (flagInit && GameInfo.State == GameInfo.eState.Playing)
+		if (flagInit && GameInfo.State == GameInfo.States.Game)
 		{
 			// どちらのフェードへ移行か
 			if (GameInfo.FlagKuragari)

@@ -96,7 +96,7 @@ public class ObjWJmp : MonoBehaviour
                 }
 
                 if( flagWJ == false){   // 通常ジャンプが条件状態でない
-                    if( Option.GemeMode == Option.eGameMode.game){
+                    if( Option.GemeMode == Option.GemeModes.Goat){
                         rigid2D.velocity = new Vector2(rigid2D.velocity.x, jumpForces[jumpForces.Count-1]); // 最大定数を渡す
                         flagWJ = true;
                     }

@@ -19,10 +19,10 @@ public static class Option
     public static readonly float TIME_AFT_KEY = 0.25f;
     public static readonly float TIME_AFT_KEY_L = 0.5f;
     /// <summary>
-    /// Clear flags occupy the high bits of one byte, one bit per character; ALL covers only the
-    /// first two characters' bits.
+    /// Clear flags occupy the high bits of one byte, one bit per character; ALL covers all four
+    /// characters' bits.
     /// </summary>
-    public static readonly int SET_MASK_CLEAR_ALL = 0b1100_0000;
+    public static readonly int SET_MASK_CLEAR_ALL = 0b1111_0000;
     public static readonly int SET_MASK_CLEAR_SCH = 0b1000_0000;
     public static readonly int SET_MASK_CLEAR_KHA = 0b0100_0000;
     public static readonly int SET_MASK_CLEAR_MYU = 0b0010_0000;

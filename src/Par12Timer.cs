@@ -65,7 +65,7 @@ public class Par12Timer : MonoBehaviour
 	// Update is called once per frame
 	private void Update()
 	{
-		if (GameInfo.State == GameInfo.eState.Play)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			if (kind == eKind.FHTimeOut)
 			{

@@ -36,7 +36,7 @@ public class S6TxtCtrl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (GameInfo.State == GameInfo.eState.Play)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			//タイマー制の場合
 			if (mode == eMode.timer)

@@ -43,7 +43,7 @@ public class Sheep03Ctrl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (GameInfo.State == GameInfo.eState.Play)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			//自動走行処理
 			WorkAI();

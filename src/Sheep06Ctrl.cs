@@ -23,7 +23,7 @@ public class Sheep06Ctrl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (GameInfo.State == GameInfo.eState.Play) {
+		if (GameInfo.State == GameInfo.States.Game) {
 			//動かない場合
 			if (!flagSetApr) {
 				//近くに来たら

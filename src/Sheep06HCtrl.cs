@@ -96,7 +96,7 @@ public class Sheep06HCtrl : MonoBehaviour
 
     private void Update()
     {
-        if (GameInfo.State == GameInfo.eSts.INGAME)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // While a post-kick wait runs, the whole update is skipped, including the check for a
             // nearby player.

@@ -33,7 +33,7 @@ public class SheepSharkCtrl : MonoBehaviour
 	// Update is called once per frame
 	private void Update()
 	{
-		if (GameInfo.State == GameInfo.eState.Play)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			// The text is set only on the change of state, not every frame while the player stays
 			// in range.

@@ -146,6 +146,8 @@ public class StageData05 : StageDataBase
         aInfo.AddListAreaObj(kurione01, 0.5f, -0.33f);
         aInfo.AddListAreaObj(kurione01, 1.5f, -0.33f);
 		aInfo.AddListAreaObj(coin01, -4f, 3f);
+        // The mob stands just right of the player's start at x = -6.
+        aInfo.AddListAreaObj(nonMob, -5.15f, -0.48f);
         aInfo.AddListAreaObj(goal07, 3.8f, 2f, false, true);
 
         // Footholds are added in list order, so a repeated prefab adds that foothold again.
@@ -153,9 +155,6 @@ public class StageData05 : StageDataBase
         aInfo.AddListFH(kbk01y);
         aInfo.AddListFH(kbk01y);
         aInfo.AddListFH(fhSkbn_y);
-
-        // The mob stands just right of the player's start at x = -6.
-        aInfo.AddListAreaObj(nonMob, -5.15f, -0.48f);
 
         aInfo.SetPlayer(char_go, -6f, -0.47f, FlagCharAsym, false);
 
@@ -480,7 +479,7 @@ public class StageData05 : StageDataBase
         // default, leaving just the board, coins and goal.
         switch(SysData.GetMemory())
         {
-            case MemImgCtrl.EnMem.mem00Non:
+            case MemImgCtrl.EnMem.mem00None:
                 aInfo.AddListAreaObj(nonMob, -3.5f, -2.35f);
                 break;
 

@@ -468,7 +468,7 @@ public class StageData07 : StageDataBase
         areaInfo.AddListAreaObj( blk01_Non_Obj, -5f, -2f );
 
         //【記憶】
-        if ( SysData.GetMemory() == MemImgCtrl.EnMem.mem09Mtr && CheckClearArea( 7, 3 ) )
+        if ( SysData.GetMemory() == MemImgCtrl.EnMem.mem09Mtr && CheckClearArea( 7, 6 ) )
             areaInfo.AddListAreaObj( mtr02, -5.5f, 3.1f, false, false );
 
         //【アイテム】
@@ -602,7 +602,7 @@ public class StageData07 : StageDataBase
         areaInfo.AddListAreaObj( ash01, 4f, -1.05f, false, true );
 
         //【記憶】
-        if ( SysData.GetMemory() == MemImgCtrl.EnMem.mem09Mtr && CheckClearArea( 7, 3 ) )
+        if ( SysData.GetMemory() == MemImgCtrl.EnMem.mem09Mtr && CheckClearArea( 7, 9 ) )
             areaInfo.AddListAreaObj( mtr02, -5.05f, -1f, false, false );
 
         //【アイテム】

@@ -24,7 +24,7 @@ public abstract class StageDataBase : MonoBehaviour
     {
         scStageCtrl = GetComponent<StageProc>();    // ステージ番号
         Option.eTroubleshooter eTrouble = SysData.GetTroubleshooter();
-        if ( eTrouble == Option.eTroubleshooter.oda || eTrouble == Option.eTroubleshooter.kyoha ||
+        if ( eTrouble == Option.eTroubleshooter.sachi || eTrouble == Option.eTroubleshooter.kyoha ||
             eTrouble == Option.eTroubleshooter.ringo )
         {
             //キャラ反転可能
@@ -49,10 +49,10 @@ public abstract class StageDataBase : MonoBehaviour
     protected bool CheckClearArea( int numStage, int numArea )
     {
         bool ansCheck = true;
-        // An area counts as uncleared only when both the stage and the area are at or beyond the
-        // newest point reached. For example, with NewStage 7 and NewArea 4, CheckClearArea(7, 3)
-        // returns true. A later stage paired with a lower area number also returns true.
-        if ( numStage >= SysData.ThisData.NewStage && numArea >= SysData.ThisData.NewArea )
+        // An area counts as uncleared when it is at or beyond the newest point reached, taken in
+        // stage-then-area order. For example, with NewStage 7 and NewArea 4, CheckClearArea(7, 3)
+        // returns true and CheckClearArea(8, 0) returns false.
+        if ( numStage > SysData.ThisData.NewStage || ( numStage == SysData.ThisData.NewStage && numArea >= SysData.ThisData.NewArea ) )
         {
             ansCheck = false;
         }

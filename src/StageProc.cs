@@ -157,7 +157,7 @@ public class StageProc : MonoBehaviour
 		//プレイヤー化けもの
         switch (SysData.GetTroubleshooter())
         {
-            case Option.eTroubleshooter.lemming: goTroubleshooter = char_sch; break;
+            case Option.eTroubleshooter.sachi: goTroubleshooter = char_sch; break;
             case Option.eTroubleshooter.kyoha: goTroubleshooter = char_kha; break;
             case Option.eTroubleshooter.mayu: goTroubleshooter = char_myu; break;
             case Option.eTroubleshooter.ringo: goTroubleshooter = char_rga; break;
@@ -210,7 +210,7 @@ public class StageProc : MonoBehaviour
             }
             else
             {
-                if (GameInfo.ControlTgt == GameInfo.CTgt.Character)
+                if (GameInfo.ControlTgt == GameInfo.CTgt.Char)
                 {
                     GameInfo.ChangeControlTgt();
                     scGameProc.SetCmrMode(CmrCtrl.CameraMode.Default);

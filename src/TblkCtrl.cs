@@ -49,7 +49,7 @@ public class TblkCtrl : MonoBehaviour
 
     void Update()
     {
-        if (GameInfo.State == GameInfo.eSts.INGAME)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // oldRotZ is only updated here. A rotation change made while FlagSetFH is true is
             // therefore detected on the first frame after it turns false.

@@ -46,7 +46,7 @@ public class ballS06HCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.GSta.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (type == eType.ball)
             {

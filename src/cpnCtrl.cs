@@ -50,7 +50,7 @@ public class cpnCtrl : MonoBehaviour
     void Update()
     {
         // Stop
-        if (GameInfo.State != GameInfo.eState.Game)
+        if (GameInfo.State != GameInfo.States.Game)
         {
             return;
         }

@@ -39,7 +39,7 @@ public class dnkLcCtrl : MonoBehaviour
     void Update()
     {
         // Stop
-        if (GameInfo.State != GameInfo.eState.Game)
+        if (GameInfo.State != GameInfo.States.Game)
         {
             return;
         }

@@ -24,7 +24,7 @@ public class dodCtrl : MonoBehaviour
     {
         // The timer pauses outside the Main state, so the colours do not change while an event is
         // running.
-        if (GameInfo.State == GameInfo.States.Main)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (timerWait > 0f)
             {

@@ -57,7 +57,7 @@ public class efcBCross : MonoBehaviour
     void Update()
     {
         // Stop
-        if (GameInfo.State != GameInfo.eState.Game)
+        if (GameInfo.State != GameInfo.States.Game)
         {
             return;
         }

@@ -56,7 +56,7 @@ public class ikaBCtrl : MonoBehaviour
     void Update()
     {
         // Stop
-        if (GameInfo.State != GameInfo.eState.Game)
+        if (GameInfo.State != GameInfo.States.Game)
         {
             return;
         }
@@ -119,7 +119,9 @@ public class ikaBCtrl : MonoBehaviour
                 Instantiate(goEfcDnf, transform.parent).GetComponent<EfcDnfProc>()
                     .Init(new Vector3(transform.position.x, transform.position.y + 2, transform.position.z));
                 scOhtz.SetFlagEsc();
-                Instantiate(Sheep, transform.parent).transform.position = new Vector3(0, -1.5f, 0);
+                GameObject goSheep = Instantiate(Sheep, transform.parent);
+                goSheep.transform.position = new Vector3(0, -1.5f, 0);
+                GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GameProc>().SetGoGoal(goSheep);
                 DestroyImmediate(this.gameObject);
             }
             else

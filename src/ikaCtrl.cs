@@ -20,7 +20,7 @@ public class ikaCtrl : BaseEnemy
     void Update()
     {
         // Stop
-        if (GameInfo.State != GameInfo.eState.Game)
+        if (GameInfo.State != GameInfo.States.Game)
         {
             return;
         }

@@ -66,7 +66,7 @@ public class loopStarCtrl : MonoBehaviour {
 
 	void Update() {
 		// Timers and fades freeze outside the Normal state, pause included.
-		if(GameInfo.State == GameInfo.GmSt.Normal) {
+		if(GameInfo.State == GameInfo.States.Game) {
 			if(flagHitPL) {				// プレイヤーと接触していたら...
 				WorkHitPL();			// 接触処理
 			}

@@ -78,7 +78,7 @@ public class mauCtrl : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        if (GameInfo.State == GameInfo.eState.Run) {
+        if (GameInfo.State == GameInfo.States.Game) {
             if (mode == 0) { // 登場、弾
                 WorkEnmAI00();
             } else if (mode == 1) { // 移動攻撃
@@ -303,7 +303,7 @@ public class mauCtrl : MonoBehaviour {
         } else if (other.tag == NameTag.Efc) {
             ObjEfc eflPl = other.gameObject.GetComponent<ObjEfc>();
             if (eflPl != null) {
-                if (eflPl.Kind == ObjEfc.eKind.Atk || eflPl.Kind == ObjEfc.eKind.AtkP_penet) {
+                if (eflPl.Kind == ObjEfc.eKind.AtkP || eflPl.Kind == ObjEfc.eKind.AtkP_penet) {
                     if(eflPl.Power > 0) {
                         flag = true;
                     }

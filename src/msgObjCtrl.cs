@@ -132,13 +132,13 @@ public class msgObjCtrl : MonoBehaviour
                 flagCH = false;
                 // The alternate message applies while the target is BefChar or None; any other
                 // target uses the normal message.
-                if (GameInfo.ControlTgt == GameInfo.CTgt.BefChar || GameInfo.ControlTgt == GameInfo.CTgt.None)
+                if (GameInfo.ControlTgt == GameInfo.CTgt.BefChar || GameInfo.ControlTgt == GameInfo.CTgt.Char)
                 {
                     flagCH = true;
                 }
 
                 bool flagOldCH = false;
-                if(oldTgt == GameInfo.CTgt.BefChar || oldTgt == GameInfo.CTgt.None)
+                if(oldTgt == GameInfo.CTgt.BefChar || oldTgt == GameInfo.CTgt.Char)
                 {
                     flagOldCH = true;
                 }
@@ -507,7 +507,7 @@ public class msgObjCtrl : MonoBehaviour
     {
         int retVal = 0;
 
-        if (GameInfo.StageNum == GameInfo.SNum.Main)
+        if (GameInfo.StageNum == GameInfo.SNum.Home)
         {
             if (GameInfo.AreaNum == 0)
             {
@@ -549,7 +549,7 @@ public class msgObjCtrl : MonoBehaviour
     {
         int retVal = 0;
 
-        if (GameInfo.StageNum == GameInfo.SNum.Main)
+        if (GameInfo.StageNum == GameInfo.SNum.Home)
         {
             retVal = 1;
         }
@@ -597,7 +597,7 @@ public class msgObjCtrl : MonoBehaviour
     {
         int retVal = 0;
 
-        if (GameInfo.StageNum == GameInfo.SNum.Main)
+        if (GameInfo.StageNum == GameInfo.SNum.Home)
         {
             retVal = 3;
         }
@@ -625,7 +625,7 @@ public class msgObjCtrl : MonoBehaviour
     {
         int retVal = 0;
 
-        if (GameInfo.StageNum == GameInfo.SNum.Main)
+        if (GameInfo.StageNum == GameInfo.SNum.Home)
         {
             if (GameInfo.AreaNum == 0)
             {
@@ -677,7 +677,7 @@ public class msgObjCtrl : MonoBehaviour
     {
         int retVal = 0;
 
-        if (GameInfo.StageNum == GameInfo.SNum.Main)
+        if (GameInfo.StageNum == GameInfo.SNum.Home)
         {
             retVal = 1;
         }

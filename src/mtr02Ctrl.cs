@@ -70,7 +70,7 @@ public class mtr02Ctrl : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (GameInfo.State == GameInfo.eState.Play)
+		if (GameInfo.State == GameInfo.States.Game)
 		{
 			//一定距離以内に来るのを待つ(まだ自発的な動作はしない)
 			if (nowMove == eMove.None)

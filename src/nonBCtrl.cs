@@ -155,7 +155,7 @@ public class nonBCtrl : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        if (GameInfo.State == GameInfo.eState.Run) {
+        if (GameInfo.State == GameInfo.States.Game) {
             WorkEnmAI();
             if(timerWait > 0) {
                 timerWait -= Time.deltaTime;

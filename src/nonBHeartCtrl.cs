@@ -17,7 +17,7 @@ public class nonBHeartCtrl : BaseEnemy {
     // Update is called once per frame
     void Update () {
         // Destroyed immediately so nonBCtrl sees null in the same frame.
-        if (GameInfo.State == GameInfo.eState.Run && hp <= 0) {
+        if (GameInfo.State == GameInfo.States.Game && hp <= 0) {
             Instantiate(goEfcDnf, transform.parent).GetComponent<EfcDnfProc>().Init(transform.position);
             DestroyImmediate(gameObject);
         }

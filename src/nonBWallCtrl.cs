@@ -43,7 +43,7 @@ public class nonBWallCtrl : MonoBehaviour
 
     void Update()
     {
-        if( GameInfo.State == GameInfo.eState.InGame )
+        if( GameInfo.State == GameInfo.States.Game )
         {
             if(nowMove == eMove.Run)
             {

@@ -32,7 +32,7 @@ public class objAnmWait : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (GameInfo.State == GameInfo.eSts.INGAME)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             timarWait = timarWait + Time.deltaTime;
 

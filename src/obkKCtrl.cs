@@ -183,11 +183,9 @@ public class obkKCtrl : MonoBehaviour
             timerTurn -= Time.deltaTime;
             if(timerTurn <= 0)
             {
-                // Turn type alternates WaitTrun and a Run state, but only WoakAIMove acts on Run
-                // states. A Turn watcher therefore turns once and stops there.
+                // Turn type stays in WaitTrun and turns again every TurnWait seconds.
                 SetTurn();
-                if(objData.FlagLeft) nowMove = eMove.RunL;
-                else nowMove = eMove.RunR;
+                timerTurn = TurnWait;
             }
         }
         else if(nowMove == eMove.AtkPre)

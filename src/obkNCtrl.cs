@@ -152,8 +152,7 @@ public class obkNCtrl : MonoBehaviour
             if(timerTurn <= 0)
             {
                 SetTurn();
-                if(objData.FlagLeft) nowMove = eMove.RunL;
-                else nowMove = eMove.RunR;
+                timerTurn = TurnWait;
             }
         }
         else if(nowMove == eMove.AtkPre)

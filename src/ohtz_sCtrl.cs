@@ -71,7 +71,7 @@ public class ohtz_sCtrl : MonoBehaviour
 
     void Update()
     {
-        if(GameInfo.State == GameInfo.eState.Playing)
+        if(GameInfo.State == GameInfo.States.Game)
         {
             CheckPL();
             WoakAIMove();

@@ -39,7 +39,7 @@ public class okmCtrl : BaseEnemy
 
     void Update()
     {
-        if(GameInfo.State == GameInfo.eState.Playing)
+        if(GameInfo.State == GameInfo.States.Game)
         {
             WorkEnmAI();
 

@@ -67,7 +67,7 @@ public class rtgCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(GameInfo.State == GameInfo.eState.Playing)
+        if(GameInfo.State == GameInfo.States.Game)
         {
             // 待機時間
             if(timerWait <= 0)

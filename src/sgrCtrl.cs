@@ -75,7 +75,7 @@ public class sgrCtrl : MonoBehaviour
     }
     void Update()
     {
-        if (GameInfo.State == GameInfo.eState.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (timerWait > 0)
             {

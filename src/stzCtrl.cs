@@ -40,7 +40,7 @@ public class stzCtrl : BaseEnemy
     }
     void Update()
     {
-        if (GameInfo.State == GameInfo.eState.Play)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // Once hp reaches zero the state is locked at Dnf and the timer stops, so no further
             // AI runs.

@@ -70,7 +70,7 @@ public class tnk01Ctrl : MonoBehaviour
   void Update()
   {
     // All timers freeze outside the normal game state, so pausing does not advance phases.
-    if (GameInfo.State != GameInfo.eState.Normal)
+    if (GameInfo.State != GameInfo.States.Game)
     {
       return;
     }
@@ -340,7 +340,7 @@ public class tnk01Ctrl : MonoBehaviour
     {
       angle -= World.NUM_TABLE_ROUND;
     }
-    TableRectPosData tbl = World.TableRound[angle];
+    Vector2 tbl = World.TableRound[angle];
 
     return new Vector2(tbl.x, tbl.y);
   }

@@ -33,7 +33,7 @@ public class tnk02UniCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.EState.Playing)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (!flagWorkEnd)
             {

@@ -25,7 +25,7 @@ public class tr3wCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.EState.Playing)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // timerWait is reset to TIME_WAIT_EFC right after it expires, so this always stays
             // positive and the emission repeats for as long as the game is playing.

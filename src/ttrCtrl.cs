@@ -155,7 +155,7 @@ public class ttrCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.EState.Playing)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             // While recovering after a hit the boss skips hit checks and actions until the marker
             // wait ends, then SetRev restores it.
@@ -507,11 +507,11 @@ public class ttrCtrl : MonoBehaviour
                 }
             }
 
-            // countSameAtk counts repeats of the same choice; an attack choice is recorded as Run,
-            // so the comparison is between Run and Wait.
-            if (oldMove == moveKind) countSameAtk++;
+            // countSameAtk counts repeats of the same choice; an attack choice (moveKind Run) is
+            // recorded as the attack chosen, nowSetAtk, and a pause as Wait.
+            if (oldMove == (moveKind == eMoveKind.Run ? nowSetAtk : moveKind)) countSameAtk++;
             else countSameAtk = 0;
-            oldMove = moveKind;
+            oldMove = (moveKind == eMoveKind.Run) ? nowSetAtk : moveKind;
 
             if (moveKind != eMoveKind.Wait)
             {

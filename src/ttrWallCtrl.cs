@@ -59,7 +59,7 @@ public class ttrWallCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (GameInfo.State == GameInfo.EState.Playing)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (nowMove == eMove.Run)
             {

@@ -65,7 +65,7 @@ public class ufo02Ctrl : MonoBehaviour
         // standing, the saucer runs left for TIME_MOVE if it is past x 5 or more than 2 right of
         // its start, and mirrored on the left. Otherwise runVal stays 0 and that move period is
         // spent still. Example: start x 1, at x 3.5 it heads left because 3.5 > 3.
-        if (GameInfo.State == GameInfo.eSts.INGAME)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (0.0f < timerMove)
             {

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// A fresh engine with an empty save folder for each test.
+public abstract class Scene : IDisposable {
+	protected readonly string dataDir = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+
+	protected Scene() {
+		Host.Reset();
+		Host.DataPath = dataDir;
+		Host.Seed = 1;
+	}
+
+	public void Dispose() {
+		Host.Reset();
+		if (Directory.Exists(dataDir)) Directory.Delete(dataDir, true);
+	}
+
+	protected static void Frames(int n) { for (int i = 0; i < n; i++) Host.Step(); }
+
+	/// <summary>Holds the keys for a frame, then releases them for one.</summary>
+	protected static void Press(params KeyCode[] keys) {
+		Host.Hold(keys);
+		Host.Step();
+		Host.Hold();
+		Host.Step();
+	}
+}
