@@ -17,9 +17,10 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// The title scene. TitleCtrl comes first so that TitleProc refreshes InfoKey before the menus
-	/// read it in the same frame. The panels start inactive; MenuProc opens them with SetActive.
-	/// All panels share one TextOpt, one cursor icon and the option selector, as CreditProc notes.
+	/// The title scene. Objects update in the order made: TitleCtrl first, so that TitleProc
+	/// refreshes InfoKey before the menus read it, then the panels before MenuCtrlT, so that a
+	/// panel that MenuProc opens takes no key until the next frame, as in Unity. The panels start
+	/// inactive (MenuProc opens them with SetActive) and share one TextOpt and cursor icon.
 	/// </summary>
 	static void BuildTitle() {
 		GameObject title = Make("TitleCtrl", null, typeof(TitleProc), typeof(SaveDataCtrl), typeof(FadeCtrl), typeof(GamePadProc));
@@ -42,13 +43,13 @@ public static class Scenes {
 		GameObject msgDelData = Make("MsgDelData", canvas, typeof(Image));
 		msgDelData.SetActive(false);
 
+		GameObject optionGo = Panel("OptionCtrl", typeof(OptionProc));
+		GameObject keySetGo = Panel("KeySetCtrl", typeof(KeySetProc));
+		GameObject loadGo = Panel("LoadGameCtrl", typeof(LoadGameCtrl));
+		GameObject newGo = Panel("NewGameCtrl", typeof(NewGameProc));
+		GameObject creditGo = Panel("CreditCtrl", typeof(CreditProc));
+		GameObject guideGo = Make("GuideCtrl", null, typeof(MenuGuidePloc));
 		GameObject menuGo = Make("MenuCtrlT", null, typeof(MenuProc), typeof(SeCtrlForUIProc));
-		GameObject optionGo = Panel("OptionCtrl", menuGo, typeof(OptionProc));
-		GameObject keySetGo = Panel("KeySetCtrl", menuGo, typeof(KeySetProc));
-		GameObject loadGo = Panel("LoadGameCtrl", menuGo, typeof(LoadGameCtrl));
-		GameObject newGo = Panel("NewGameCtrl", menuGo, typeof(NewGameProc));
-		GameObject creditGo = Panel("CreditCtrl", menuGo, typeof(CreditProc));
-		GameObject guideGo = Make("GuideCtrl", menuGo, typeof(MenuGuidePloc));
 		foreach (GameObject go in new[] { menuGo, optionGo, keySetGo, loadGo, newGo, creditGo }) {
 			SeCtrlForUIProc se = go.GetComponent<SeCtrlForUIProc>();
 			se.FolderSE = folderSE;
@@ -134,8 +135,8 @@ public static class Scenes {
 	static T Add<T>(string name, GameObject parent) where T : Component => Make(name, parent, typeof(T)).GetComponent<T>();
 
 	/// <summary>A sub-menu panel: its script and its SE player, inactive until the menu opens it.</summary>
-	static GameObject Panel(string name, GameObject parent, Type script) {
-		GameObject go = Make(name, parent, script, typeof(SeCtrlForUIProc));
+	static GameObject Panel(string name, Type script) {
+		GameObject go = Make(name, null, script, typeof(SeCtrlForUIProc));
 		go.SetActive(false);
 		return go;
 	}
