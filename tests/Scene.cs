@@ -30,3 +30,8 @@ public abstract class Scene : IDisposable {
 		Host.Step();
 	}
 }
+
+/// <summary>Updates InfoKey each frame, as GameProc and TitleProc do in their scenes.</summary>
+public class KeyUpdater : MonoBehaviour {
+	void Update() => InfoKey.Update();
+}
