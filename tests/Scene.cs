@@ -13,6 +13,10 @@ public abstract class Scene : IDisposable {
 		Host.Reset();
 		Host.DataPath = dataDir;
 		Host.Seed = 1;
+		// the options are statics that outlive a scene, as in the game
+		Option.GamePadFlag = 0;
+		Option.VolumeBGM = Option.VolumeSE = 0;
+		InfoKey.SetKeyDefault();
 	}
 
 	public void Dispose() {
