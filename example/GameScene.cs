@@ -8,14 +8,17 @@ using UnityEngine.UI;
 /// <summary>
 /// The game scene. The GameController object comes first, since GameProc refreshes InfoKey for
 /// the rest; the pause menu's panels come before the menu, as in the title scene. Sizes come from
-/// World and the StageDataNN lines: one screen is World.SIZE_1MAP wide, the ground is placed at
-/// -4.7 + 0.5 with its top at World.POS_BTM_Y and the heroes stand 0.3 above it (-2.55), the
-/// steps are one unit high (stage 1 area 9 stands the hero at -2.1 on a step at -2.9), the ground
-/// pieces at +/-11 leave a gap in area 1 and the raised one at 12.9 holds the hero at x 4 in area 7.
+/// World and the StageDataNN lines: a screen is World.SIZE_1MAP wide; the ground prefab sits at
+/// -4.7 (stage 1 raises it by 0.5) with its top at World.POS_BTM_Y, where the heroes stand 0.3
+/// above it at -2.55; stage 1's ground has a one-block hole in its middle (areas 3 and 6, "1マスの穴",
+/// put only that ground at 0; area 1 slides two of them to +/-11 to keep the holes off screen);
+/// pieces are one block; spikes sit at POS_BTM_Y - 0.25 (-2.0 - 1.1); steps are one unit high
+/// (area 9 stands the hero at -2.1 on a step at -2.9); the top rim starts at 2.75, the height that
+/// StageProc keeps the hero under, and the bottom one at World.POS_DLINE_Y.
 /// </summary>
 public static class GameScene {
-	const float GroundY = -4.7f + 0.5f, HeroH = 0.6f, HeroW = 0.5f, RimTopY = 2.75f;
-	static readonly float GroundW = World.SIZE_1MAP + World.SIZE_HALFMAP, GroundH = 2 * (World.POS_BTM_Y - GroundY);
+	const float GroundY = -4.7f + 0.5f, GroundPrefabY = -4.7f, HeroH = 0.6f, HeroW = 0.5f, RimTopY = 2.75f;
+	static readonly float GroundW = World.SIZE_2MAP, GroundH = 2 * (World.POS_BTM_Y - GroundY);
 
 	static readonly Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
 
@@ -23,9 +26,10 @@ public static class GameScene {
 	static readonly (Regex name, Func<string, GameObject> make)[] kinds = {
 		(new Regex(@"^back\d"), Back),
 		(new Regex(@"^(kbk\d+(y|PA\d)?|dnb0\dy?|wf01y?|tgFh01y?|fh(?!Usi02$)\w+|blks_\w+|bBall|pBall)$"), Piece),
-		(new Regex(@"(?i)ground|gnd"), n => Solid(n, NameTag.step, GroundW, GroundH)),
-		(new Regex(@"^(step|TreeStep)"), n => Solid(n, NameTag.step, 1.6f, 1f)),
-		(new Regex(@"^toge"), n => With<ObjDanger>(Solid(n, NameTag.Untagged, n == "toge01" ? 1f : 1.6f, 0.5f))),
+		(new Regex(@"^ground1_0$"), n => Ground(n, 1f)),
+		(new Regex(@"(?i)ground|gnd"), n => Ground(n, 0f)),
+		(new Regex(@"^(step|TreeStep)"), n => Solid(n, NameTag.step, 1.6f, 1f, World.POS_BTM_Y + 0.5f)),
+		(new Regex(@"^toge"), n => With<ObjDanger>(Solid(n, NameTag.Untagged, n == "toge01" ? 1f : 1.6f, 0.5f, World.POS_BTM_Y - 0.25f))),
 		(new Regex(@"^goal"), n => With<GoalProc>(Trigger(Area(n), 1f, 1f, NameTag.goal))),
 		(new Regex(@"^coin"), Coin),
 	};
@@ -46,7 +50,8 @@ public static class GameScene {
 		GameObject evGo = Make("EventCtrl", null, typeof(EventProc), typeof(EvAshCtrl));
 
 		GameObject rimTop = Rim("RimTop", true, new Vector3(0, RimTopY + 1), new Vector2(World.SIZE_1MAP, 2));
-		Rim("RimBottom", false, new Vector3(0, World.POS_DLINE_Y - 0.5f), new Vector2(World.SIZE_3MAP, 1));
+		Rim("RimBottom", false, new Vector3((World.POS_WALLSD_L + World.POS_WALLSD_R) / 2, World.POS_DLINE_Y - 0.5f),
+			new Vector2(World.POS_WALLSD_R - World.POS_WALLSD_L, 1));
 
 		GameObject canvas = Make("Canvas", null);
 		GameObject folderSE = Make("FolderSE", null);
@@ -84,7 +89,8 @@ public static class GameScene {
 		sp.goImgNext = next;
 		sp.goDropFHIcon = Prefab("DropFHIcon", typeof(SpriteRenderer));
 		sp.goImgEmpty = Prefab("ImgEmptyFH", typeof(SpriteRenderer));
-		sp.goObjEnding = Prefab("ObjEnding", typeof(ObjData));
+		sp.goObjEnding = Prefab("ObjEnding", typeof(EndingProc));
+		Fill(sp.goObjEnding.GetComponent<EndingProc>(), n => Prefab(n, typeof(SpriteRenderer)));
 		sp.char_sch = Hero("char_sch", NameTag.Player);
 		sp.char_kha = Hero("char_kha", NameTag.Player, typeof(CharKha));
 		sp.char_myu = Hero("char_myu", NameTag.Player, typeof(CharMyu));
@@ -206,7 +212,7 @@ public static class GameScene {
 
 		GameObject box = Prefab("RBox", typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(RBoxCtrl));
 		box.tag = NameTag.rBox;
-		box.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+		box.GetComponent<BoxCollider2D>().size = new Vector2(HeroW, HeroH);		// she rides it: her own size
 		GameObject exp = Effect("RBoxExp", typeof(CircleCollider2D), typeof(ObjEfc));
 		exp.tag = NameTag.Efc;
 		exp.GetComponent<CircleCollider2D>().isTrigger = true;
@@ -253,11 +259,24 @@ public static class GameScene {
 		return go;
 	}
 
-	static GameObject Solid(string name, string tag, float w, float h) {
+	/// <summary>A solid resting on the ground line, where a line that gives only x leaves it.</summary>
+	static GameObject Solid(string name, string tag, float w, float h, float y) {
 		GameObject go = Area(name, typeof(BoxCollider2D));
+		go.transform.position = new Vector3(0, y);
 		go.tag = tag;
 		go.layer = NameLyr.Ground;
 		go.GetComponent<BoxCollider2D>().size = new Vector2(w, h);
+		return go;
+	}
+
+	/// <summary>The ground: two slabs either side of the hole, if it has one.</summary>
+	static GameObject Ground(string name, float hole) {
+		if (hole == 0) return Solid(name, NameTag.step, GroundW, GroundH, GroundPrefabY);
+		GameObject go = Solid(name, NameTag.step, (GroundW - hole) / 2, GroundH, GroundPrefabY);
+		BoxCollider2D left = go.GetComponent<BoxCollider2D>(), right = go.AddComponent<BoxCollider2D>();
+		left.offset = new Vector2(-(GroundW + hole) / 4, 0);
+		right.offset = -left.offset;
+		right.size = left.size;
 		return go;
 	}
 

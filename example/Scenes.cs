@@ -123,6 +123,7 @@ public static class Scenes {
 
 	/// <summary>The game scene; its builder is written separately.</summary>
 	static void BuildGame() {
+		GameScene.Build();
 	}
 
 	static GameObject Make(string name, GameObject parent, params Type[] comps) {

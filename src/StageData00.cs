@@ -63,6 +63,8 @@ public class StageData00 : StageDataBase
 
 		// 左端のエスケープゴートに触れると右端(5, -2.53)へ（EgtCtrl）
 		info.AddListAreaObj(egt01, -6, -2.55f);
+		// ソファー：ステージ選択（ObjSofaCtrl）　帰ってきたキャラクターの位置
+		info.AddListAreaObj(objSofa01, -4.5f, -2.55f);
 		info.AddListAreaObj(nonMob, -3.5f, -2.55f);
 		// 住人：自分以外
 		if (SysData.GetTroubleshooter() != Option.eTroubleshooter.sachi)

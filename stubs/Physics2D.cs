@@ -66,7 +66,8 @@ namespace UnityEngine {
 			foreach (GameObject go in Host.Live()) {
 				if (!go.activeInHierarchy) continue;
 				foreach (Component c in go.components) {
-					if (c is Collider2D col && col.enabled) cols.Add(col);
+					// UI レイヤーのものは当たらない(このゲームの衝突設定の代わり)
+					if (c is Collider2D col && col.enabled && go.layer != 5) cols.Add(col);
 					else if (c is Rigidbody2D rb && rb.simulated) bodies.Add(rb);
 				}
 			}
