@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+using static UnityEngine.KeyCode;
+
+/// <summary>Plays from the start: the title scene, a new game on slot 1, the game scene as the example builds them.</summary>
+public abstract class Play : Scene {
+	protected static GameObject Player => GameObject.FindGameObjectWithTag(NameTag.Player);
+	protected static float X => Player.transform.position.x;
+	protected static float Y => Player.transform.position.y;
+
+	/// <summary>A new game with the hero that RightArrow picks `right` times from sachi, past its story scene.</summary>
+	protected static void NewGame(int right = 0) {
+		Scenes.Register();
+		Host.LoadScene(Scenes.Title);
+		Frames(3);
+		Press(V);
+		Press(V);
+		for (int i = 0; i < right; i++) Press(RightArrow);
+		Press(DownArrow);
+		Press(DownArrow);
+		Press(V);
+		Until(() => Host.ActiveScene == Scenes.Game && GameInfo.State == GameInfo.States.Event, 300);
+		Until(() => { Press(V); return GameInfo.State == GameInfo.States.Game; }, 20);
+		Frames(10);
+	}
+
+	/// <summary>Runs frames until the condition holds; fails after `max`.</summary>
+	protected static void Until(Func<bool> done, int max) {
+		for (int i = 0; i < max; i++) {
+			if (done()) return;
+			Host.Step();
+		}
+		Assert.True(done(), "not reached in " + max + " frames");
+	}
+
+	/// <summary>Holds the keys until the condition holds, then lets go.</summary>
+	protected static void Hold(Func<bool> done, int max, params KeyCode[] keys) {
+		Host.Hold(keys);
+		try { Until(done, max); } finally { Host.Hold(); Host.Step(); }
+	}
+
+	protected static void HoldFor(int frames, params KeyCode[] keys) {
+		Host.Hold(keys);
+		Frames(frames);
+		Host.Hold();
+		Host.Step();
+	}
+
+	/// <summary>Area 0 of stage 1: runs to the hole, jumps it and runs on to the goal.</summary>
+	protected static void ClearArea0() {
+		Hold(() => X > -0.6f, 200, RightArrow);
+		HoldFor(20, RightArrow, C);
+		Hold(() => GameInfo.AreaNum == 1 && GameInfo.State == GameInfo.States.Game && Player != null, 400, RightArrow);
+	}
+}
+
+public class GameTests : Play {
+	[Fact]
+	public void NewGamePlaysTheStoryThenAreaZero() {
+		NewGame();
+		Assert.Equal(GameInfo.SNum.Stage1, GameInfo.StageNum);
+		Assert.Equal(0, GameInfo.AreaNum);
+		Assert.Equal(-4.5f, X, 2);
+		Assert.Equal(-2.55f, Y, 1);
+	}
+
+	[Fact]
+	public void HeroRunsJumpsAndLandsOnTheGround() {
+		NewGame();
+		HoldFor(30, RightArrow);
+		Assert.True(X > -4f);
+		HoldFor(10, C);
+		Assert.True(Y > -2.3f);
+		Frames(60);
+		Assert.Equal(-2.55f, Y, 1);
+	}
+
+	[Fact]
+	public void GoalSavesAndBuildsTheNextArea() {
+		NewGame();
+		ClearArea0();
+		Assert.Equal(4.5f, X, 1);
+		Assert.Equal(1, SysData.ThisData.FrontArea);
+		Assert.Equal("1", File.ReadAllLines(Path.Combine(dataDir, "Resources", "svdat", "12s_GameData0.save"))[2].Split(',')[4]);
+	}
+
+	[Fact]
+	public void FallingIntoTheHoleIsAMissThatRebuildsTheArea() {
+		NewGame();
+		Hold(() => GameInfo.State != GameInfo.States.Game, 400, RightArrow);
+		Until(() => GameInfo.State == GameInfo.States.Game && Player != null, 400);
+		Assert.Equal(0, GameInfo.AreaNum);
+		Assert.Equal(-4.5f, X, 1);
+	}
+}
