@@ -94,4 +94,51 @@ public class GameTests : Play {
 		Assert.Equal(0, GameInfo.AreaNum);
 		Assert.Equal(-4.5f, X, 1);
 	}
+
+	static string Shown(string name) => GameObject.Find(name)?.GetComponent<UnityEngine.UI.Text>().text ?? "";
+
+	[Fact]
+	public void PauseMenuRetriesOpensOptionsAndGoesBackToTheTitle() {
+		NewGame();
+		HoldFor(30, RightArrow);
+		Press(Z);
+		Assert.Equal(GameInfo.States.Menu, GameInfo.State);
+		Assert.DoesNotContain("きょてん", Shown("TextMenu"));
+		Press(V);
+		Until(() => GameInfo.State == GameInfo.States.Game && Player != null && X < -4.4f, 400);
+
+		Press(Z);
+		Press(DownArrow);
+		Press(V);
+		Assert.Contains("Settings", Shown("TextOpt"));
+		Press(C);
+		Press(C);
+		Press(Z);
+		Press(DownArrow);
+		Press(DownArrow);
+		Press(V);
+		Until(() => Host.ActiveScene == Scenes.Title, 300);
+	}
+
+	[Fact]
+	public void PauseMenuTakesAHeroWhoReachedStageTwoBackHome() {
+		SaveDataCtrl sc = new GameObject("Save").AddComponent<SaveDataCtrl>();
+		sc.Init();
+		sc.LoadData(0);
+		SysData.ThisData.NewStage = 2;
+		sc.SaveData();
+		Scenes.Register();
+		Host.LoadScene(Scenes.Title);
+		Frames(3);
+		Press(V);
+		Press(V);
+		Until(() => Host.ActiveScene == Scenes.Game && Player != null, 300);
+		Until(() => { Press(V); return GameInfo.State == GameInfo.States.Game; }, 20);
+		Press(Z);
+		Assert.Contains("きょてんへもどる", Shown("TextMenu"));
+		Press(DownArrow);
+		Press(DownArrow);
+		Press(V);
+		Until(() => GameInfo.StageNum == GameInfo.SNum.Home && GameInfo.State == GameInfo.States.Game && Player != null, 400);
+	}
 }
