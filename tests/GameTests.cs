@@ -7,17 +7,17 @@ using static UnityEngine.KeyCode;
 /// <summary>Plays from the start: the title scene, a new game on slot 1, the game scene as the example builds them.</summary>
 public abstract class Play : Scene {
 	protected static GameObject Player => GameObject.FindGameObjectWithTag(NameTag.Player);
-	protected static float X => Player.transform.position.x;
-	protected static float Y => Player.transform.position.y;
+	protected static float PosX => Player.transform.position.x;
+	protected static float PosY => Player.transform.position.y;
 
 	/// <summary>A new game with the hero that RightArrow picks `right` times from sachi, past its story scene.</summary>
-	protected static void NewGame(int right = 0) {
+	protected static void NewGame(params KeyCode[] pick) {
 		Scenes.Register();
 		Host.LoadScene(Scenes.Title);
 		Frames(3);
 		Press(V);
 		Press(V);
-		for (int i = 0; i < right; i++) Press(RightArrow);
+		foreach (KeyCode k in pick) Press(k);
 		Press(DownArrow);
 		Press(DownArrow);
 		Press(V);
@@ -50,7 +50,7 @@ public abstract class Play : Scene {
 
 	/// <summary>Area 0 of stage 1: runs to the hole, jumps it and runs on to the goal.</summary>
 	protected static void ClearArea0() {
-		Hold(() => X > -0.6f, 200, RightArrow);
+		Hold(() => PosX > -0.6f, 200, RightArrow);
 		HoldFor(20, RightArrow, C);
 		Hold(() => GameInfo.AreaNum == 1 && GameInfo.State == GameInfo.States.Game && Player != null, 400, RightArrow);
 	}
@@ -62,26 +62,26 @@ public class GameTests : Play {
 		NewGame();
 		Assert.Equal(GameInfo.SNum.Stage1, GameInfo.StageNum);
 		Assert.Equal(0, GameInfo.AreaNum);
-		Assert.Equal(-4.5f, X, 2);
-		Assert.Equal(-2.55f, Y, 1);
+		Assert.Equal(-4.5f, PosX, 2);
+		Assert.Equal(-2.55f, PosY, 1);
 	}
 
 	[Fact]
 	public void HeroRunsJumpsAndLandsOnTheGround() {
 		NewGame();
 		HoldFor(30, RightArrow);
-		Assert.True(X > -4f);
+		Assert.True(PosX > -4f);
 		HoldFor(10, C);
-		Assert.True(Y > -2.3f);
+		Assert.True(PosY > -2.3f);
 		Frames(60);
-		Assert.Equal(-2.55f, Y, 1);
+		Assert.Equal(-2.55f, PosY, 1);
 	}
 
 	[Fact]
 	public void GoalSavesAndBuildsTheNextArea() {
 		NewGame();
 		ClearArea0();
-		Assert.Equal(4.5f, X, 1);
+		Assert.Equal(4.5f, PosX, 1);
 		Assert.Equal(1, SysData.ThisData.FrontArea);
 		Assert.Equal("1", File.ReadAllLines(Path.Combine(dataDir, "Resources", "svdat", "12s_GameData0.save"))[2].Split(',')[4]);
 	}
@@ -92,7 +92,7 @@ public class GameTests : Play {
 		Hold(() => GameInfo.State != GameInfo.States.Game, 400, RightArrow);
 		Until(() => GameInfo.State == GameInfo.States.Game && Player != null, 400);
 		Assert.Equal(0, GameInfo.AreaNum);
-		Assert.Equal(-4.5f, X, 1);
+		Assert.Equal(-4.5f, PosX, 1);
 	}
 
 	static string Shown(string name) => GameObject.Find(name)?.GetComponent<UnityEngine.UI.Text>().text ?? "";
@@ -105,7 +105,7 @@ public class GameTests : Play {
 		Assert.Equal(GameInfo.States.Menu, GameInfo.State);
 		Assert.DoesNotContain("きょてん", Shown("TextMenu"));
 		Press(V);
-		Until(() => GameInfo.State == GameInfo.States.Game && Player != null && X < -4.4f, 400);
+		Until(() => GameInfo.State == GameInfo.States.Game && Player != null && PosX < -4.4f, 400);
 
 		Press(Z);
 		Press(DownArrow);
@@ -140,5 +140,23 @@ public class GameTests : Play {
 		Press(DownArrow);
 		Press(V);
 		Until(() => GameInfo.StageNum == GameInfo.SNum.Home && GameInfo.State == GameInfo.States.Game && Player != null, 400);
+	}
+
+	[Fact]
+	public void CoinIsSavedAtTheGoalThenPiecesFallWithNextAndASwap() {
+		NewGame();
+		ClearArea0();
+		Hold(() => PosX < -1.9f, 300, LeftArrow);
+		HoldFor(20, C);
+		Until(() => GameInfo.AreaNum == 2 && GameInfo.State == GameInfo.States.Game, 400);
+		Assert.True(SysData.ThisData.GetCoins(1, 1));
+
+		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.FH, 200);
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<FHCtrl>());
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<NextCtrl>());
+		Press(V);
+		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 30);
+		Press(V);
+		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.FH, 30);
 	}
 }

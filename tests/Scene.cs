@@ -16,6 +16,7 @@ public abstract class Scene : IDisposable {
 		// the options are statics that outlive a scene, as in the game
 		Option.GamePadFlag = 0;
 		Option.VolumeBGM = Option.VolumeSE = 0;
+		Option.InfoClear = 0;
 		InfoKey.SetKeyDefault();
 	}
 
