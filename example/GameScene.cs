@@ -21,18 +21,133 @@ public static class GameScene {
 	static readonly float GroundW = World.SIZE_2MAP, GroundH = 2 * (World.POS_BTM_Y - GroundY);
 
 	static readonly Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+	static readonly Dictionary<Regex, string> specs = new Dictionary<Regex, string>();
 
-	/// <summary>Area objects by field name: the first pattern that matches makes the prefab.</summary>
+	/// <summary>
+	/// Area objects by field name, and the parts that their scripts use by "owner.field": the first
+	/// pattern that matches makes the object. A part row with ^ in its spec makes a child of each
+	/// owner, any other row one shared prefab; a part with no row reuses a same-named area object,
+	/// else it is a sound (se*) or a blank placeholder. O(pattern, spec, scripts) is read by Obj.
+	/// </summary>
 	static readonly (Regex name, Func<string, GameObject> make)[] kinds = {
 		(new Regex(@"^back\d"), Back),
+		O(@"^(kbk01|fh\w+)PA(\d)$", "piece NumPA=No$2", typeof(ObjFHPA)),
+		O(@"^blks_\w+$", "piece", typeof(TblkCtrl)),
+		O(@"^pBall$", "piece", typeof(ballS06HCtrl)),
 		(new Regex(@"^(kbk\d+(y|PA\d)?|dnb0\dy?|wf01y?|tgFh01y?|fh(?!Usi02$)\w+|blks_\w+|bBall|pBall)$"), Piece),
 		(new Regex(@"^ground1_0$"), n => Ground(n, 1f)),
 		(new Regex(@"(?i)ground|gnd"), n => Ground(n, 0f)),
+		O(@"^stepMv\w+_01$", "B:1.6,0.4 #stepMove MoveKind=Local MoveDirec=Hor PosMin=-1.5 PosMax=1.5 PicPerSec=1", typeof(ObjRoundTrip)),
+		O(@"^stepMv\w+_02$", "B:1.6,0.4 #stepMove MoveKind=Local MoveDirec=Hor PosMin=-4 PosMax=0 PicPerSec=1", typeof(ObjRoundTrip)),
 		(new Regex(@"^(step|TreeStep)"), n => Solid(n, NameTag.step, 1.6f, 1f, World.POS_BTM_Y + 0.5f)),
 		(new Regex(@"^toge"), n => With<ObjDanger>(Solid(n, NameTag.Untagged, n == "toge01" ? 1f : 1.6f, 0.5f, World.POS_BTM_Y - 0.25f))),
 		(new Regex(@"^goal"), n => With<GoalProc>(Trigger(Area(n), 1f, 1f, NameTag.goal))),
 		(new Regex(@"^coin"), Coin),
+		// home
+		O(@"^objSofa01$", "T:1.2,1", typeof(ObjSofaCtrl)),
+		O(@"\.goHuki$", "^ at:0,1.5", typeof(Animator), typeof(HukiCtrl)),
+		O(@"\.ss_yaz[LRTB]$", "^ MoveKind=Local PosMin=-0.05 PosMax=0.05 PicPerSec=0.2", typeof(ObjRoundTrip), typeof(ObjSetAlpha)),
+		O(@"\.(txt_Stage|goHukiArea|coinStar)$", "^"),
+		O(@"\.txtNum\d$", ""),
+		O(@"^objSuiso01$", "T:1,1.5", typeof(MoveAreaCtrl)),
+		O(@"^keyEnd01$", "T:1,1", typeof(KeyEndCtrl)),
+		O(@"^objMem00$", "T:1,1 kindMem=mem00None", typeof(ObjMemCtrl)),
+		O(@"^(egt01|kmr01)\.goMem$", "^ at:0,1.2 T:1,1 kindMem=${1:egt01=mem02Egt,kmr01=mem01Kmr}", typeof(ObjMemCtrl)),
+		O(@"^(czh02|mtr01|Bike01)$", "T:1,1 kindMem=${1:czh02=mem03Czh,mtr01=mem09Mtr,Bike01=mem08Byk} typeSet=StageEnum " +
+			"numENStg00=A1_Mtr numENStg02=A3_Czh numENStg03=A6_Bike numENStg04=A0_Mtr numENStg05=${1:czh02=A9_Czh,mtr01=A9_Mtr,Bike01=A9_Bike}",
+			typeof(ObjMsgCtrl), typeof(ObjMemCtrl)),
+		// residents, boards and signs: messages
+		O(@"^obj_board(0\d)?$", "T:1,1 type=objBoard01", typeof(ObjMsgCtrl), typeof(msgObjCtrl)),
+		O(@"^(obj_msgObjIV|nonMob|obkNEv|ScoreBd|kmrB01)$", "T:1,1 type=${1:obj_msgObjIV=objIV,nonMob=objNon,obkNEv=objObkN,ScoreBd=objScoreB,kmrB01=objKmrB}",
+			typeof(ObjMsgCtrl), typeof(msgObjCtrl)),
+		O(@"^(schHm01|khaHm01|myuHm01|rgaHm01|ImtHm01|cpnHm01|aoHm01|ptsrHm01)$", "T:1,1 typeSet=StageEnum numENStg00=${1:schHm01=A0_SchHm_Kha," +
+			"khaHm01=A0_KhaHm_Sch,myuHm01=A0_MyuHm_Sch,rgaHm01=A1RgaHm_Sch,ImtHm01=A0_Imt,cpnHm01=A0_Cpn,aoHm01=A0_Ao,ptsrHm01=A1_Ptsr} numENStg05=${1:ImtHm01=A9_Imt}", typeof(ObjMsgCtrl)),
+		O(@"^(karihura01|bk_hsk0\d|ao01|bns01|utz|gjm0\d|bk03BTkm)$", "T:1,1 typeSet=StageEnum numENStg01=${1:karihura01=A6_krifura,bk_hsk01=A6_bk_hsk} " +
+			"numENStg02=${1:karihura01=A6_krifura,bk_hsk02=A4_bk_hsk,ao01=A0_Ao,bns01=A0_Bns} numENStg03=A4_Tkm numENStg04=A1_bk_hsk numENStg05=A9_Bns " +
+			"numENStg06=${1:utz=A0_Utz,gjm01=A7_Gjm,gjm02=A8_Gjm,bk_hsk06=A0_bk_hsk} numENStg07=A7_Gjm", typeof(ObjMsgCtrl)),
+		// enemies, bosses and their parts
+		O(@"^mau$", "T:1.2,0.8 typeSet=StageEnum numENStg01=A9_Mau", typeof(mauCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjHitStop), typeof(ObjMsgCtrl)),
+		O(@"\.AtkEfc$", "^ T:0.9,0.5,0,-0.5 #Efc Kind=AtkE", typeof(ObjEfc)),
+		O(@"\.(Sheep|goal09a)$", "T:1,1 #goal", typeof(GoalProc)),
+		O(@"\.(goEfcDnf|EfcDnf)$", "", typeof(EfcDnfProc)),
+		O(@"\.efcDnfStar$", "", typeof(EfcDnfStarCtrl)),
+		O(@"^kurione01$", "T:0.6,0.6 at:0,-2.5", typeof(kurCtrl), typeof(Animator), typeof(Rigidbody2D), typeof(ObjPLSeek)),
+		O(@"^kmr01$", "T:0.8,0.6 at:0,-2.5 type=objKmr", typeof(KmrCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjMsgCtrl), typeof(msgObjCtrl)),
+		O(@"^Anmr01$", "T:0.8,0.6 type=objAnmr", typeof(AnmrCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjMsgCtrl), typeof(msgObjCtrl)),
+		O(@"\.(ObjCharHit|goHit)$", "^ T:0.8,0.2,0,0.4", typeof(ObjCharHitCtrl)),
+		O(@"^egt01$", "T:0.6,0.6 type=objWarp", typeof(EgtCtrl), typeof(ObjMsgCtrl), typeof(msgObjCtrl)),
+		O(@"^OriSw0\d$", "T:1,0.3 at:0,-2.7", typeof(OriSwCtrl), typeof(Animator)),
+		O(@"\.goOri$", "^ B:1,0.5 at:0,2 #step", typeof(Rigidbody2D)),
+		O(@"^mtr02$", "T:1,1", typeof(mtr02Ctrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjWStdRun), typeof(Rigidbody2D)),
+		O(@"^bln01_\w$", "T:0.6,0.6", typeof(bln01Ctrl), typeof(Animator)),
+		O(@"^(oriK|blk01_keys\d+)$", "B:1,1 T:1.2,1.2 #step", typeof(OriKCtrl)),
+		O(@"^key01$", "T:0.4,0.4 #Efc Kind=Key", typeof(KeyCtrl), typeof(ObjPLSeek), typeof(ObjEfc)),
+		O(@"^okm01$", "T:0.8,0.7 B:0.6,0.6 g:1", typeof(okmCtrl), typeof(Animator), typeof(Rigidbody2D), typeof(ObjPLSeek)),
+		O(@"\.goHitJumpEnm$", "^ T:0.5,0.1,0,-0.3", typeof(HitJumpProc)),
+		O(@"\.(goSdw|goVisY|goVisR|goEfcObj|mugen|goTxt\w+|blk\d|goMem)$", "^"),
+		O(@"^ufo0?2$", "T:0.8,0.6", typeof(ufo02Ctrl), typeof(ObjWStdRun), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
+		O(@"^czh01$", "", typeof(CzhCtrl), typeof(Animator)),
+		O(@"^(objKbk01|objDnb02)$", "B:1,1 #step"),
+		O(@"^(blk01_(X\w*|Non_Obj|Ori|ball_\w+))$", "B:0.5,0.5 #step"),
+		O(@"^blk01_Wall_\w$", "B:0.5,2 #Wall"),
+		O(@"^(objKbk01|bBall01)PA(\d)$", "B:1,1 #step NumPA=No$2", typeof(ObjFHPA)),
+		O(@"^bk03_gt_(L|R)$", "T:0.5,3 at:${1:L=-6.3,R=6.3},-1 SetPos=${1:L=5.5,R=-5.5},-1.7 FlagExitLeft=${1:L=true,R=false}", typeof(GateCtrl)),
+		O(@"^WarpZone\w+$", "T:1,1", typeof(WarpZoneCtrl)),
+		O(@"^objDkE$", "T:0.6,0.6", typeof(DkECtrl), typeof(ObjPLSeek)),
+		O(@"^rtgB$", "T:1,1 typeSet=StageEnum numENStg03=A5_RtgB", typeof(rtgBCtrl), typeof(ObjMsgCtrl)),
+		O(@"^rtg$", "T:1.5,1", typeof(rtgCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjHitStop)),
+		O(@"\.goStep1$", "B:1.6,0.4 #stepMove", typeof(RtgHCtrl), typeof(Rigidbody2D)),
+		O(@"\.goSaw$", "T:0.6,0.6 #Efc Kind=AtkE", typeof(rtgSawCtrl), typeof(ObjEfc)),
+		O(@"^imt01$", "T:0.8,0.8 typeSet=StageEnum numENStg04=A6_Imt", typeof(Imt01Ctrl), typeof(EfcDown), typeof(ObjMsgCtrl)),
+		O(@"^ttr01$", "T:1.2,1.2", typeof(ttrCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjWStdRun), typeof(Rigidbody2D), typeof(EfcDown), typeof(ObjHitStop)),
+		O(@"\.goHaigorei$", "^", typeof(Animator)),
+		O(@"\.ttrWall$", "B:0.5,6", typeof(ttrWallCtrl), typeof(Rigidbody2D), typeof(ObjWStdRun)),
+		O(@"\.nonBWall$", "B:0.5,6", typeof(nonBWallCtrl), typeof(Rigidbody2D), typeof(ObjWStdRun)),
+		O(@"\.efcTtrOpt$", "T:0.5,0.5", typeof(EfcTtrOptCtrl), typeof(ObjPLSeek), typeof(Animator), typeof(Rigidbody2D)),
+		O(@"^obkN0\d$", "T:0.8,0.8", typeof(obkNCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
+		O(@"^obkK0\d$", "T:0.8,0.8", typeof(obkKCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
+		O(@"^(ohtz_s|\w+\.goOhtz)$", "T:0.8,2", typeof(ohtz_sCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
+		O(@"\.efcEye$", "^", typeof(Animator)),
+		O(@"\.goVisObj$", "^ T:4,1", typeof(ObjChkColl)),
+		O(@"^ikaB$", "T:2,1", typeof(ikaBCtrl), typeof(Rigidbody2D)),
+		O(@"\.(goIka|ika02)$", "T:0.6,0.6", typeof(ikaCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
+		O(@"^nonBoss$", "T:1.5,1.5", typeof(nonBCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjHitStop)),
+		O(@"\.goHeart$", "T:0.6,0.6", typeof(nonBHeartCtrl), typeof(Animator), typeof(ObjPLSeek)),
+		O(@"\.efcLsr$", "", typeof(EfcNonBLsrCtrl)),
+		O(@"\.goEfc$", "^ T:0.5,8 #Efc Kind=AtkE off", typeof(ObjEfc)),
+		O(@"^stz$", "T:0.8,0.8", typeof(stzCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjWStdRun), typeof(Rigidbody2D)),
+		O(@"^flip01(R|L)$", "B:1.2,0.3 FlagLeft=${1:L=true,R=false}", typeof(FlipCtrl), typeof(Rigidbody2D)),
+		O(@"^AnmBp01$", "B:0.8,0.8", typeof(ObjBump), typeof(Rigidbody2D)),
+		O(@"^BallBd$", "", typeof(BallBdCtrl)),
+		O(@"\.keta1$", "^", typeof(SetNumCtrl)),
+		O(@"^sheep06Hg$", "T:0.8,0.8", typeof(Sheep06HCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjWStdRun), typeof(Rigidbody2D)),
+		O(@"\.goBall$", "T:0.5,0.5", typeof(ballS06HCtrl), typeof(Rigidbody2D)),
+		O(@"\.(goObjHitPL|ObjHitPL)$", "^ T:2,1", typeof(HitPLCtrl)),
+		O(@"\.goS6Txt$", "^", typeof(S6TxtCtrl)),
+		O(@"^dnkLc01$", "T:0.6,0.6", typeof(dnkLcCtrl), typeof(ObjPLSeek)),
+		O(@"^tr3w$", "T:1,1 typeSet=StageEnum numENStg06=A7_Tr3w", typeof(tr3wCtrl), typeof(ObjMsgCtrl)),
+		O(@"^tnk01$", "T:2,2", typeof(tnk01Ctrl), typeof(Rigidbody2D)),
+		O(@"\.goHead$", "^ at:0,1", typeof(ObjPLSeek), typeof(Animator)),
+		O(@"^tnk02$", "C:0.5", typeof(tnk02UniCtrl), typeof(tnk02CrownCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
+		O(@"^demonH$", "T:0.8,0.8 typeSet=StageEnum numENStg06=A9_Dmh", typeof(DemonHCtrl), typeof(ObjPLSeek), typeof(ObjMsgCtrl)),
+		O(@"\.goFlip(L|R)$", "^ T:1.2,0.3 FlagLeft=${1:L=true,R=false}", typeof(FlipDCtrl), typeof(Rigidbody2D)),
+		O(@"^loopStar$", "T:0.6,0.6", typeof(loopStarCtrl), typeof(ObjPLSeek)),
+		O(@"\.goDod$", "", typeof(dodCtrl), typeof(Animator)),
+		O(@"\.goFadeObjLS$", ""),
+		O(@"^sgr$", "T:1.2,1.2", typeof(sgrCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
+		O(@"^cpn01$", "K:0.8,0.8", typeof(cpnCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D), typeof(EfcDown), typeof(ObjHitStop)),
+		O(@"^ash01$", "T:1,1.2", typeof(Ash01Ctrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D), typeof(ObjWStdRun), typeof(ObjWJmp), typeof(EfcDown), typeof(ObjHitStop)),
+		O(@"\.goHitJump$", "^ T:0.5,0.1,0,-0.55", typeof(HitJumpProc)),
+		O(@"\.EfcAshHosi$", "T:0.4,0.4 #Efc Kind=AtkE", typeof(AshHosiCtrl), typeof(Rigidbody2D), typeof(ObjEfc)),
+		O(@"\.efcBarrier$", "", typeof(BarrierProc), typeof(AudioSource)),
+		O(@"\.efc(Mssl|B|Dnk01|OkmAtk|TtrAtk0\d|Atk|Uni|B_bg|Batu|Kopen|Ngam2?|N_b|LsrH|UnitMT_B|Mtr)$", "T:0.3,0.3 #Efc Kind=AtkE",
+			typeof(Rigidbody2D), typeof(ObjEfc), typeof(ObjSelfDest)),
 	};
+	static (Regex, Func<string, GameObject>) O(string pattern, string spec, params Type[] scripts) {
+		Regex r = new Regex(pattern);
+		specs[r] = spec;
+		return (r, n => Obj(n, Spec(r, n), scripts));
+	}
 
 	public static void Build() {
 		made.Clear();
@@ -230,6 +345,89 @@ public static class GameScene {
 		if (made.TryGetValue(name, out GameObject go)) return go;
 		foreach (var k in kinds) if (k.name.IsMatch(name)) return made[name] = k.make(name);
 		return made[name] = Area(name);
+	}
+
+	/// <summary>A public GameObject field of a placed script (see kinds).</summary>
+	static GameObject Part(GameObject owner, string field) {
+		string key = owner.name + "." + field;
+		foreach (var k in kinds)
+			if (k.name.ToString().Contains(@"\.") && k.name.IsMatch(key)) {
+				if (Array.IndexOf(Spec(k.name, key).Split(' '), "^") >= 0) {
+					GameObject child = k.make(key);
+					child.name = field;
+					child.transform.SetParent(owner.transform, false);
+					return child;
+				}
+				if (!made.TryGetValue("." + field, out GameObject part)) made["." + field] = part = k.make(key);
+				return part;
+			}
+		foreach (var k in kinds) if (k.name.IsMatch(field)) return AreaObj(field);
+		if (Regex.IsMatch(field, "^se[A-Z]")) return Se(field);
+		return made.TryGetValue("." + field, out GameObject blank) ? blank
+			: made["." + field] = Obj(field, "", new[] { typeof(Rigidbody2D), typeof(ObjSelfDest) });
+	}
+
+	static string Spec(Regex pattern, string name) {
+		Match m = pattern.Match(name);
+		string spec = specs.TryGetValue(pattern, out string s) ? s : "";
+		spec = Regex.Replace(spec, @"\$\{(\d):([^}]*)\}", x => {
+			foreach (string kv in x.Groups[2].Value.Split(','))
+				if (kv.Split('=')[0] == m.Groups[int.Parse(x.Groups[1].Value)].Value) return kv.Split('=')[1];
+			return "";
+		});
+		return Regex.Replace(spec, @"\$(\d)", x => m.Groups[int.Parse(x.Groups[1].Value)].Value);
+	}
+
+	/// <summary>
+	/// Builds a row of kinds. Spec tokens: piece (a falling piece), T:w,h[,x,y] a trigger box,
+	/// B:w,h[,x,y] a solid box, K:w,h a trigger capsule, C:r a trigger circle, #tag, at:x,y its
+	/// (local) position, g:s a dynamic body with that gravity (else a kinematic one), off (inactive),
+	/// ^ (a child of its owner), Field=Value (on each script of it that has that field).
+	/// </summary>
+	static GameObject Obj(string name, string spec, Type[] scripts) {
+		string field = name.Substring(name.LastIndexOf('.') + 1);
+		string[] tokens = spec.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		GameObject go = Array.IndexOf(tokens, "piece") >= 0 ? Piece(field) : Area(field);
+		foreach (Type t in scripts) if (go.GetComponent(t) == null) go.AddComponent(t);
+		Rigidbody2D rb = go.GetComponent<Rigidbody2D>();
+		if (rb != null && go.GetComponent<FHCtrl>() == null) { rb.bodyType = RigidbodyType2D.Kinematic; rb.gravityScale = 0; }
+		foreach (string t in tokens) {
+			string[] v = t.Substring(t.IndexOf(':') + 1).Split(',');
+			float F(int i) => i < v.Length ? Num(v[i]) : 0;
+			if (t.StartsWith("T:") || t.StartsWith("B:")) {
+				BoxCollider2D box = Trigger(go, F(0), F(1));
+				box.isTrigger = t[0] == 'T';
+				box.offset = new Vector2(F(2), F(3));
+			}
+			else if (t.StartsWith("K:")) { CapsuleCollider2D c = go.AddComponent<CapsuleCollider2D>(); c.size = new Vector2(F(0), F(1)); c.isTrigger = true; }
+			else if (t.StartsWith("C:")) { CircleCollider2D c = go.AddComponent<CircleCollider2D>(); c.radius = F(0); c.isTrigger = true; }
+			else if (t.StartsWith("#")) go.tag = t.Substring(1);
+			else if (t.StartsWith("at:")) go.transform.localPosition = new Vector3(F(0), F(1));
+			else if (t.StartsWith("g:")) { rb.bodyType = RigidbodyType2D.Dynamic; rb.gravityScale = F(0); }
+			else if (t == "off") go.SetActive(false);
+			else if (t.Contains("=")) Set(go, t.Substring(0, t.IndexOf('=')), t.Substring(t.IndexOf('=') + 1));
+		}
+		foreach (MonoBehaviour c in go.GetComponents<MonoBehaviour>()) {
+			Fill(c, f => Part(go, f));
+			FillAll<Text>(c, f => Add<Text>(f, go));
+		}
+		return go;
+	}
+
+	static float Num(string s) => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+
+	/// <summary>Sets the named public field on each component that has it, when the value parses as its type.</summary>
+	static void Set(GameObject go, string name, string value) {
+		if (value == "") return;
+		foreach (Component c in go.GetComponents<Component>()) {
+			FieldInfo f = c.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
+			if (f == null) continue;
+			Type t = f.FieldType;
+			string[] xy = value.Split(',');
+			if (t.IsEnum) { if (Enum.TryParse(t, value, out object e)) f.SetValue(c, e); }
+			else if (t == typeof(Vector2)) f.SetValue(c, new Vector2(Num(xy[0]), Num(xy[1])));
+			else f.SetValue(c, Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture));
+		}
 	}
 
 	static GameObject Area(string name, params Type[] comps) {
