@@ -354,7 +354,6 @@ public static class GameScene {
 			if (k.name.ToString().Contains(@"\.") && k.name.IsMatch(key)) {
 				if (Array.IndexOf(Spec(k.name, key).Split(' '), "^") >= 0) {
 					GameObject child = k.make(key);
-					child.name = field;
 					child.transform.SetParent(owner.transform, false);
 					return child;
 				}

@@ -23,7 +23,7 @@ public abstract class Play : Scene {
 		Press(V);
 		Until(() => Host.ActiveScene == Scenes.Game && GameInfo.State == GameInfo.States.Event, 300);
 		Until(() => { Press(V); return GameInfo.State == GameInfo.States.Game; }, 20);
-		Frames(10);
+		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 60);
 	}
 
 	/// <summary>Runs frames until the condition holds; fails after `max`.</summary>
