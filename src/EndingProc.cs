@@ -92,8 +92,9 @@ public class EndingProc : MonoBehaviour
                 GameObject.FindGameObjectWithTag(NameTag.GameController).
                                                    GetComponent<GameProc>().TitleBack();
 
-                // Leave straight away so that nothing else runs on this object during the move to
-                // the title screen.
+                // Nothing else runs on this object during the move to the title screen, so a
+                // second press cannot save again over the cleared data.
+                enabled = false;
                 return;
             }
         }

@@ -26,6 +26,30 @@ public abstract class Play : Scene {
 		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 60);
 	}
 
+	/// <summary>Continues slot 1 saved at the given place and progress, past any story scene.</summary>
+	protected void Continue(int stage, int area, int newStage, int evNum, int homeArea = 0, MemImgCtrl.EnMem mem = 0) {
+		SaveDataCtrl sc = new GameObject("Save").AddComponent<SaveDataCtrl>();
+		sc.Init();
+		sc.LoadData(0);
+		SysData.ThisData.NewStage = newStage;
+		SysData.SetMemory(mem);
+		SysData.SetFlags(SysData.eFlags.mainScEvNum, evNum);
+		SysData.SetFlags(SysData.eFlags.HomeArea, homeArea);
+		GameInfo.SetStageNum(stage);
+		GameInfo.SetAreaNum(area);
+		sc.SaveData();
+		Scenes.Register();
+		Host.LoadScene(Scenes.Title);
+		Frames(3);
+		Press(V);
+		Press(V);
+		Until(() => Host.ActiveScene == Scenes.Game && Player != null, 300);
+		Until(() => { if (GameInfo.State == GameInfo.States.Event) Press(V); else Host.Step(); return GameInfo.State == GameInfo.States.Game; }, 60);
+		Frames(5);
+	}
+
+	protected string SaveLine(int index) => File.ReadAllLines(Path.Combine(dataDir, "Resources", "svdat", "12s_GameData0.save"))[index];
+
 	/// <summary>Runs frames until the condition holds; fails after `max`.</summary>
 	protected static void Until(Func<bool> done, int max) {
 		for (int i = 0; i < max; i++) {
