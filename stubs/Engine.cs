@@ -12,8 +12,6 @@ namespace UnityEngine {
 		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
-		public static float realtimeSinceStartup => unscaledTime;
-		public static float fixedDeltaTime => Step * timeScale;
 		public static int frameCount { get; private set; }
 		internal static void Advance() {
 			frameCount++;
@@ -32,7 +30,6 @@ namespace UnityEngine {
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => !held.Contains(key) && before.Contains(key);
-		public static bool anyKey => held.Count > 0;
 		public static bool anyKeyDown { get { foreach (KeyCode k in held) if (!before.Contains(k)) return true; return false; } }
 		// パッドのスティックは実行側が持たないので、押されていない値を返す
 		public static float GetAxis(string axisName) => 0;
@@ -80,14 +77,10 @@ namespace UnityEngine {
 
 	public static class Screen {
 		public static bool fullScreen = true;
-		public static int width => 1920;
-		public static int height => 1080;
 	}
 
 	public static class Debug {
 		public static void Log(object message) => Console.Error.WriteLine(message);
-		public static void LogWarning(object message) => Console.Error.WriteLine(message);
-		public static void LogError(object message) => Console.Error.WriteLine(message);
 	}
 
 	public struct LayerMask {
@@ -105,12 +98,9 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Sprite : Object { }
-	public class RuntimeAnimatorController : Object { }
-	public class AudioClip : Object { }
 
 	public class Material : Object {
-		public Color color = Color.white;
+		public Color color = new Color(1, 1, 1);
 		public Material() { }
 		public Material(Material source) { color = source.color; name = source.name; }
 	}
@@ -124,47 +114,29 @@ namespace UnityEngine {
 	}
 
 	public class SpriteRenderer : Renderer {
-		public Sprite sprite;
-		public bool flipX, flipY;
-		public Color color = Color.white;
+		public Color color = new Color(1, 1, 1);
 	}
 
 	// アニメーターのパラメーターを保持するだけ(再生はしない)
 	public class Animator : Behaviour {
 		Dictionary<string, object> values = new Dictionary<string, object>();
-		public float speed = 1;
-		public RuntimeAnimatorController runtimeAnimatorController;
 		public void SetBool(string name, bool value) => values[name] = value;
 		public void SetInteger(string name, int value) => values[name] = value;
 		public void SetFloat(string name, float value) => values[name] = value;
 		public void SetTrigger(string name) => values[name] = true;
-		public void ResetTrigger(string name) => values.Remove(name);
 		public bool GetBool(string name) => values.TryGetValue(name, out object v) && v is bool b && b;
-		public int GetInteger(string name) => values.TryGetValue(name, out object v) && v is int i ? i : 0;
-		public float GetFloat(string name) => values.TryGetValue(name, out object v) && v is float f ? f : 0;
-		public void Play(string stateName) => values["state"] = stateName;
-		public void Play(string stateName, int layer, float normalizedTime) => Play(stateName);
 	}
 
-	// 音は鳴らさず、再生状態と音量だけを持つ
+	// 音は鳴らさず、音量と再生位置だけを持つ
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
-		public float volume = 1, pitch = 1, time;
-		public bool loop, mute, playOnAwake = true;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; time = 0; }
-		public void Stop() { isPlaying = false; time = 0; }
-		public void Pause() => isPlaying = false;
-		public void UnPause() => isPlaying = true;
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float volumeScale) { }
+		public float volume = 1, time;
+		public bool loop;
+		public void Play() => time = 0;
 	}
 }
 
 namespace UnityEngine.SceneManagement {
-	public struct Scene { public string name; }
 	public static class SceneManager {
 		public static void LoadScene(string sceneName) => Host.RequestScene(sceneName);
-		public static Scene GetActiveScene() => new Scene { name = Host.ActiveScene };
 	}
 }

@@ -7,7 +7,6 @@ namespace UnityEngine.InputSystem {
 	public enum InputDeviceChange { Added, Removed, Disconnected, Reconnected }
 
 	public class InputDevice {
-		public string name { get; internal set; }
 		public string displayName { get; internal set; }
 	}
 
@@ -18,13 +17,13 @@ namespace UnityEngine.InputSystem {
 	}
 
 	public static class InputSystem {
-		static readonly List<InputDevice> list = new List<InputDevice> { new Keyboard { name = "Keyboard", displayName = "Keyboard" } };
+		static readonly List<InputDevice> list = new List<InputDevice> { new Keyboard { displayName = "Keyboard" } };
 		public static IReadOnlyList<InputDevice> devices => list;
 		public static event Action<InputDevice, InputDeviceChange> onDeviceChange;
 
 		internal static void SetPad(bool plugged) {
 			if (plugged == (Gamepad.current != null)) return;
-			InputDevice pad = Gamepad.current ?? new Gamepad { name = "XInputControllerWindows", displayName = "Xbox Controller" };
+			InputDevice pad = Gamepad.current ?? new Gamepad { displayName = "Xbox Controller" };
 			if (plugged) { list.Add(pad); Gamepad.current = (Gamepad)pad; }
 			else { list.Remove(pad); Gamepad.current = null; }
 			onDeviceChange?.Invoke(pad, plugged ? InputDeviceChange.Added : InputDeviceChange.Removed);

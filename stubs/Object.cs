@@ -26,12 +26,6 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) => Host.Destroy(obj, 0);
 		public static void Destroy(Object obj, float t) => Host.Destroy(obj, t);
 		public static void DestroyImmediate(Object obj) => Host.DestroyNow(obj);
-		public static void DontDestroyOnLoad(Object obj) { }
-		public static T FindObjectOfType<T>() where T : Object {
-			foreach (GameObject go in Host.Live())
-				if (go.activeInHierarchy) { T c = go.GetComponent<T>(); if (c != null) return c; }
-			return null;
-		}
 	}
 
 	public sealed class GameObject : Object {
@@ -47,7 +41,6 @@ namespace UnityEngine {
 			Add(new RectTransform());
 			Host.objects.Add(this);
 		}
-		public GameObject(string name, params Type[] types) : this(name) { foreach (Type t in types) AddComponent(t); }
 
 		public GameObject gameObject => this;
 		public Transform transform => (Transform)components[0];
@@ -85,10 +78,6 @@ namespace UnityEngine {
 			foreach (Component c in components) if (c is T t && !c.destroyed) list.Add(t);
 			return list.ToArray();
 		}
-		public T GetComponentInChildren<T>(bool includeInactive = false) {
-			T[] all = GetComponentsInChildren<T>(includeInactive);
-			return all.Length > 0 ? all[0] : default;
-		}
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
 			List<T> list = new List<T>();
 			Collect(this, list, includeInactive);
@@ -121,11 +110,6 @@ namespace UnityEngine {
 			foreach (GameObject go in Host.Live()) if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject[] FindGameObjectsWithTag(string tag) {
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Host.Live()) if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-			return list.ToArray();
-		}
 	}
 
 	public class Component : Object {
@@ -137,11 +121,7 @@ namespace UnityEngine {
 		internal override bool IsGone => destroyed || gameObjectRef == null || gameObjectRef.destroyed;
 		public bool CompareTag(string t) => gameObjectRef.tag == t;
 		public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
-		public Component GetComponent(Type t) => gameObjectRef.GetComponent(t);
 		public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
-		public T GetComponentInChildren<T>(bool includeInactive = false) => gameObjectRef.GetComponentInChildren<T>(includeInactive);
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => gameObjectRef.GetComponentInParent<T>();
 	}
 
 	public class Behaviour : Component {
@@ -159,28 +139,13 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		public void Invoke(string methodName, float time) => Host.invokes.Add(new Host.Invoke { owner = this, method = methodName, at = Time.time + time, repeat = -1 });
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.invokes.Add(new Host.Invoke { owner = this, method = methodName, at = Time.time + time, repeat = repeatRate });
-		public void CancelInvoke() => Host.invokes.RemoveAll(i => i.owner == (object)this);
-		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName);
-		public bool IsInvoking(string methodName) => Host.invokes.Exists(i => i.owner == (object)this && i.method == methodName);
-		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine, null);
-		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-		public Coroutine StartCoroutine(string methodName, object value) {
-			System.Reflection.MethodInfo m = Host.FindMethod(GetType(), methodName);
-			IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length > 0 ? new[] { value } : null);
-			return Host.StartCoroutine(this, routine, methodName);
-		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopCoroutine(IEnumerator routine) => Host.coroutines.ForEach(c => { if (c.owner == this && c.stack.Count > 0 && c.stack.ToArray()[^1] == routine) c.done = true; });
-		public void StopCoroutine(string methodName) => Host.coroutines.ForEach(c => { if (c.owner == this && c.method == methodName) c.done = true; });
-		public void StopAllCoroutines() => Host.coroutines.ForEach(c => { if (c.owner == this) c.done = true; });
-		public static void print(object message) => Debug.Log(message);
+		public void Invoke(string methodName, float time) => Host.invokes.Add(new Host.Invoke { owner = this, method = methodName, at = Time.time + time });
+		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
+		public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.FindMethod(GetType(), methodName).Invoke(this, null));
 	}
 
 	public sealed class Coroutine {
 		internal MonoBehaviour owner;
-		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		internal object waiting;
@@ -196,17 +161,5 @@ namespace UnityEngine {
 		internal float seconds;
 		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
 	}
-	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
 
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class MultilineAttribute : Attribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-	[AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
 }

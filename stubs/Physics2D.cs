@@ -13,18 +13,16 @@ namespace UnityEngine {
 		public Vector2 velocity;
 		public float angularVelocity, gravityScale = 1, mass = 1;
 		public RigidbodyType2D bodyType;
-		public bool simulated = true;
-		public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
 		public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
-		public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
-		public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque / mass : torque / mass * Time.fixedDeltaTime;
+		public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.deltaTime;
+		public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque / mass : torque / mass * Time.deltaTime;
 	}
 
 	public class Collider2D : Behaviour {
 		public bool isTrigger;
 		public Vector2 offset;
 		internal virtual Vector2 Size => Vector2.zero;
-		public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
+		internal Rigidbody2D attachedRigidbody => gameObject.GetComponentInParent<Rigidbody2D>();
 		internal (Vector2 min, Vector2 max) Box() {
 			Vector3 s = transform.lossyScale, p = transform.position;
 			Vector2 c = new Vector2(p.x + offset.x * s.x, p.y + offset.y * s.y);
@@ -33,7 +31,7 @@ namespace UnityEngine {
 		}
 	}
 	public class BoxCollider2D : Collider2D {
-		public Vector2 size = Vector2.one;
+		public Vector2 size = new Vector2(1, 1);
 		internal override Vector2 Size => size;
 	}
 	public class CapsuleCollider2D : Collider2D {
@@ -47,10 +45,8 @@ namespace UnityEngine {
 
 	public class Collision2D {
 		public Collider2D collider { get; internal set; }
-		public Collider2D otherCollider { get; internal set; }
 		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
-		public Rigidbody2D rigidbody => collider.attachedRigidbody;
 	}
 
 	public static class Physics2D {
@@ -68,10 +64,10 @@ namespace UnityEngine {
 				foreach (Component c in go.components) {
 					// UI レイヤーのものは当たらない(このゲームの衝突設定の代わり)
 					if (c is Collider2D col && col.enabled && go.layer != 5) cols.Add(col);
-					else if (c is Rigidbody2D rb && rb.simulated) bodies.Add(rb);
+					else if (c is Rigidbody2D rb) bodies.Add(rb);
 				}
 			}
-			float dt = Time.fixedDeltaTime;
+			float dt = Time.deltaTime;
 			foreach (Rigidbody2D rb in bodies) {
 				if (rb.bodyType == RigidbodyType2D.Static) continue;
 				if (rb.bodyType == RigidbodyType2D.Dynamic) rb.velocity += gravity * rb.gravityScale * dt;
@@ -148,7 +144,7 @@ namespace UnityEngine {
 		}
 		static void Deliver(Collider2D self, Collider2D other, string message, bool trigger) {
 			if (Object.IsNull(self) || Object.IsNull(other)) return;
-			object arg = trigger ? other : new Collision2D { collider = other, otherCollider = self };
+			object arg = trigger ? other : new Collision2D { collider = other };
 			Host.SendAll(self.gameObject, message, arg);
 			Rigidbody2D rb = self.attachedRigidbody;
 			if (rb != null && rb.gameObject != self.gameObject) Host.SendAll(rb.gameObject, message, arg);

@@ -28,14 +28,11 @@ namespace UnityEngine {
 			set => localRotation = parentRef == null ? value : Quaternion.Inverse(parentRef.rotation) * value;
 		}
 		public Vector3 lossyScale => parentRef == null ? localScale : Vector3.Scale(parentRef.lossyScale, localScale);
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 forward => rotation * Vector3.forward;
+		public Vector3 up => rotation * new Vector3(0, 1, 0);
 
-		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
-		public Vector3 InverseTransformPoint(Vector3 p) {
+		internal Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+		internal Vector3 InverseTransformPoint(Vector3 p) {
 			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
@@ -66,15 +63,12 @@ namespace UnityEngine {
 			}
 			return t;
 		}
-		public void SetAsLastSibling() { if (parentRef != null) { parentRef.children.Remove(this); parentRef.children.Add(this); } }
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
 		public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
 		public void Rotate(Vector3 euler, Space space) {
 			if (space == Space.Self) localRotation = localRotation * Quaternion.Euler(euler);
 			else rotation = Quaternion.Euler(euler) * rotation;
 		}
-		public void Translate(Vector3 v) => position += rotation * v;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 	}
 
 	public class RectTransform : Transform {

@@ -4,8 +4,7 @@ using System;
 
 namespace UnityEngine.UI {
 	public class Graphic : Behaviour {
-		public Color color = Color.white;
-		public RectTransform rectTransform => (RectTransform)transform;
+		public Color color = new Color(1, 1, 1);
 	}
 
 	public class Text : Graphic {
@@ -22,10 +21,7 @@ namespace UnityEngine.UI {
 		}
 	}
 
-	public class Image : Graphic {
-		public Sprite sprite;
-		public float fillAmount = 1;
-	}
+	public class Image : Graphic { }
 }
 
 namespace TMPro {

@@ -10,14 +10,14 @@ public class EventTests : Scene {
 
 	public EventTests() {
 		InfoKey.SetKeyDefault();
-		new GameObject("KeyCtrl", typeof(KeyUpdater));
-		GameObject go = new GameObject("EventCtrl", typeof(EventProc), typeof(EvAshCtrl));
+		Make("KeyCtrl", typeof(KeyUpdater));
+		GameObject go = Make("EventCtrl", typeof(EventProc), typeof(EvAshCtrl));
 		ev = go.GetComponent<EventProc>();
 		ev.goWindow = new GameObject("EventWindow");
-		ev.goTextMsg = new GameObject("TextEvent", typeof(Text)).GetComponent<Text>();
-		ev.goTextName = new GameObject("TextEventName", typeof(Text)).GetComponent<Text>();
+		ev.goTextMsg = Make("TextEvent", typeof(Text)).GetComponent<Text>();
+		ev.goTextName = Make("TextEventName", typeof(Text)).GetComponent<Text>();
 		msg = ev.goTextMsg;
-		Image face = Host.Prefab(new GameObject("Face", typeof(Image), typeof(UICharCtrl))).GetComponent<Image>();
+		Image face = Host.Prefab(Make("Face", typeof(Image), typeof(UICharCtrl))).GetComponent<Image>();
 		foreach (FieldInfo f in typeof(EventProc).GetFields())
 			if (f.FieldType == typeof(Image[])) f.SetValue(ev, new[] { face, face, face, face });
 		go.GetComponent<EvAshCtrl>().goAsh01 = go.GetComponent<EvAshCtrl>().goAsh02 = face;

@@ -27,12 +27,13 @@ public abstract class Play : Scene {
 	}
 
 	/// <summary>Continues slot 1 saved at the given place and progress, past any story scene.</summary>
-	protected void Continue(int stage, int area, int newStage, int evNum, int homeArea = 0, MemImgCtrl.EnMem mem = 0) {
+	protected void Continue(int stage, int area, int newStage, int evNum, int homeArea = 0, MemImgCtrl.EnMem mem = 0, Option.GemeModes mode = Option.GemeModes.Sheep) {
 		SaveDataCtrl sc = new GameObject("Save").AddComponent<SaveDataCtrl>();
 		sc.Init();
 		sc.LoadData(0);
 		SysData.ThisData.NewStage = newStage;
 		SysData.SetMemory(mem);
+		SysData.SetGameMode(mode);
 		SysData.SetFlags(SysData.eFlags.mainScEvNum, evNum);
 		SysData.SetFlags(SysData.eFlags.HomeArea, homeArea);
 		GameInfo.SetStageNum(stage);
@@ -176,8 +177,8 @@ public class GameTests : Play {
 		Assert.True(SysData.ThisData.GetCoins(1, 1));
 
 		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.FH, 200);
-		Assert.NotNull(UnityEngine.Object.FindObjectOfType<FHCtrl>());
-		Assert.NotNull(UnityEngine.Object.FindObjectOfType<NextCtrl>());
+		Assert.NotEmpty(InStage<FHCtrl>());
+		Assert.NotEmpty(InStage<NextCtrl>());
 		Press(V);
 		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 30);
 		Press(V);

@@ -25,6 +25,15 @@ public abstract class Scene : IDisposable {
 		if (Directory.Exists(dataDir)) Directory.Delete(dataDir, true);
 	}
 
+	protected static GameObject Make(string name, params Type[] components) {
+		GameObject go = new GameObject(name);
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
+	/// <summary>The area's objects of a kind, under the stage's object.</summary>
+	protected static T[] InStage<T>() => GameObject.Find("StageCtrl").GetComponentsInChildren<T>();
+
 	protected static void Frames(int n) { for (int i = 0; i < n; i++) Host.Step(); }
 
 	/// <summary>Holds the keys for a frame, then releases them for one.</summary>

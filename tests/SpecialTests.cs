@@ -4,7 +4,7 @@ using static UnityEngine.KeyCode;
 
 /// <summary>Button C (PosX by default) for each hero.</summary>
 public class SpecialTests : Play {
-	static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
+	static T Find<T>() => InStage<T>().Length > 0 ? InStage<T>()[0] : default;
 
 	[Fact]
 	public void SachisButtonCJumpsAndKyohasThrowsTheNet() {

@@ -7,9 +7,9 @@ public class StageTests : Scene {
 	readonly GameObject goStage;
 
 	public StageTests() {
-		new GameObject("GameCtrl", typeof(GameProc), typeof(SaveDataCtrl)).tag = NameTag.GameController;
-		new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
-		goStage = new GameObject("StageCtrl", typeof(StageProc), typeof(ClrCtrl), typeof(StageData00), typeof(StageData01),
+		Make("GameCtrl", typeof(GameProc), typeof(SaveDataCtrl)).tag = NameTag.GameController;
+		Make("Main Camera", typeof(Camera)).tag = "MainCamera";
+		goStage = Make("StageCtrl", typeof(StageProc), typeof(ClrCtrl), typeof(StageData00), typeof(StageData01),
 			typeof(StageData02), typeof(StageData03), typeof(StageData04), typeof(StageData05), typeof(StageData06), typeof(StageData07));
 		foreach (string child in new[] { "Objects", "FHs", "Players" }) new GameObject(child).transform.SetParent(goStage.transform);
 		foreach (Component c in goStage.GetComponents<MonoBehaviour>())
