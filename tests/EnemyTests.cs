@@ -16,14 +16,37 @@ public class EnemyTests : Play {
 		Assert.Equal((GameInfo.CountFH % 10).ToString(), board.txtNum.text);
 	}
 
+	/// <summary>Drops the hero from just above the object, onto it.</summary>
+	static void DropOnto(Component target) {
+		Player.transform.position = target.transform.position + new Vector3(0, 1f);
+		Player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+	}
+
 	[Fact]
 	public void StompedEnemyLosesItsHpAndIsDefeated() {
-		Continue(5, 4, 6, 6, mode: Option.GemeModes.Goat);
+		Continue(5, 4, 6, 6);
 		int enemies = InStage<ikaCtrl>().Length;
-		for (int i = 0; i < 15; i++) { Press(C); Frames(4); }
-		HoldFor(1, LeftArrow, C);
-		HoldFor(12, LeftArrow);
-		Until(() => InStage<ikaCtrl>().Length < enemies, 300);
+		DropOnto(InStage<ikaCtrl>()[0]);
+		Until(() => InStage<ikaCtrl>().Length < enemies, 120);
 		Assert.NotEmpty(InStage<EfcDnfProc>());
+	}
+
+	[Fact]
+	public void StageOneBossAttacksAndBeatenLeavesTheGoal() {
+		Continue(1, 9, 1, 1);
+		Until(() => InStage<mauCtrl>().Length > 0, 300);
+		// stomped once, it comes at the hero, who is missed and starts the area again
+		DropOnto(InStage<mauCtrl>()[0]);
+		Until(() => GameInfo.State != GameInfo.States.Game, 600);
+		Until(() => GameInfo.State == GameInfo.States.Game && Player != null && InStage<mauCtrl>().Length > 0, 600);
+		Assert.Equal(9, GameInfo.AreaNum);
+		for (int i = 0; i < 40 && InStage<mauCtrl>().Length > 0; i++) {
+			Until(() => Player != null, 600);
+			DropOnto(InStage<mauCtrl>()[0]);
+			Frames(40);
+		}
+		Assert.Empty(InStage<mauCtrl>());
+		DropOnto(InStage<GoalProc>()[0]);
+		Until(() => GameInfo.StageNum == GameInfo.SNum.Home, 600);
 	}
 }
