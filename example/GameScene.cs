@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
+using static Scenes;
 
 /// <summary>
 /// The game scene. The GameController object comes first, since GameProc refreshes InfoKey for
@@ -244,12 +245,12 @@ public static class GameScene {
 		Image selector = Add<Image>("ImageSelector", canvas), selectIcon = Add<Image>("ImageSelectIcon", canvas);
 		Image optSelector = Add<Image>("ImageOptSelector", canvas), keySelector = Add<Image>("ImageKeySelector", canvas);
 
-		GameObject optionGo = Panel("OptionCtrl", typeof(OptionProc), typeof(SeCtrlForUIProc));
-		GameObject keySetGo = Panel("KeySetCtrl", typeof(KeySetProc), typeof(SeCtrlForUIProc));
+		GameObject optionGo = Panel("OptionCtrl", typeof(OptionProc));
+		GameObject keySetGo = Panel("KeySetCtrl", typeof(KeySetProc));
 		GameObject infoGo = Panel("InfoCtrl");
 		GameObject newGameGo = Panel("NewGameCtrl");
 		GameObject guideGo = Make("GuideCtrl", null, typeof(MenuGuidePloc));
-		GameObject menuGo = Panel("MenuCtrl", typeof(MenuProc), typeof(SeCtrlForUIProc));
+		GameObject menuGo = Panel("MenuCtrl", typeof(MenuProc));
 		GameObject seSelect = Se("SE_Select"), seOpen = Se("SE_Open"), seClose = Se("SE_Close");
 		foreach (GameObject go in new[] { menuGo, optionGo, keySetGo }) {
 			SeCtrlForUIProc se = go.GetComponent<SeCtrlForUIProc>();
@@ -535,24 +536,5 @@ public static class GameScene {
 	static void FillAll<T>(Component c, Func<string, T> make) where T : UnityEngine.Object {
 		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			if (f.FieldType == typeof(T) && (f.GetValue(c) as T) == null) f.SetValue(c, make(f.Name));
-	}
-
-	static GameObject Make(string name, GameObject parent, params Type[] comps) {
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.SetParent(parent.transform, false);
-		foreach (Type t in comps) go.AddComponent(t);
-		return go;
-	}
-	static T Add<T>(string name, GameObject parent) where T : Component => Make(name, parent, typeof(T)).GetComponent<T>();
-	static GameObject Prefab(string name, params Type[] comps) => Host.Prefab(Make(name, null, comps));
-	static GameObject Panel(string name, params Type[] comps) {
-		GameObject go = Make(name, null, comps);
-		go.SetActive(false);
-		return go;
-	}
-	static GameObject Se(string name) {
-		GameObject go = Prefab(name, typeof(AudioSource), typeof(PlaySECtrl));
-		go.GetComponent<PlaySECtrl>().timePlay = 0.5f;
-		return go;
 	}
 }

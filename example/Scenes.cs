@@ -126,27 +126,28 @@ public static class Scenes {
 		GameScene.Build();
 	}
 
-	static GameObject Make(string name, GameObject parent, params Type[] comps) {
+	internal static GameObject Make(string name, GameObject parent, params Type[] comps) {
 		GameObject go = new GameObject(name);
 		if (parent != null) go.transform.SetParent(parent.transform, false);
 		foreach (Type t in comps) go.AddComponent(t);
 		return go;
 	}
 
-	static T Add<T>(string name, GameObject parent) where T : Component => Make(name, parent, typeof(T)).GetComponent<T>();
+	internal static T Add<T>(string name, GameObject parent) where T : Component => Make(name, parent, typeof(T)).GetComponent<T>();
 
 	/// <summary>A sub-menu panel: its script and its SE player, inactive until the menu opens it.</summary>
-	static GameObject Panel(string name, Type script) {
-		GameObject go = Make(name, null, script, typeof(SeCtrlForUIProc));
+	internal static GameObject Panel(string name, params Type[] script) {
+		GameObject go = Make(name, null, script);
+		go.AddComponent<SeCtrlForUIProc>();
 		go.SetActive(false);
 		return go;
 	}
 
 	/// <summary>An asset out of the live scene: blank art unless components are given.</summary>
-	static GameObject Prefab(string name, params Type[] comps) => Host.Prefab(Make(name, null, comps));
+	internal static GameObject Prefab(string name, params Type[] comps) => Host.Prefab(Make(name, null, comps));
 
 	/// <summary>A sound effect prefab: plays once and removes itself.</summary>
-	static GameObject Se(string name) {
+	internal static GameObject Se(string name) {
 		GameObject go = Prefab(name, typeof(AudioSource), typeof(PlaySECtrl));
 		go.GetComponent<PlaySECtrl>().timePlay = 0.5f;
 		return go;

@@ -147,18 +147,7 @@ public class GameTests : Play {
 
 	[Fact]
 	public void PauseMenuTakesAHeroWhoReachedStageTwoBackHome() {
-		SaveDataCtrl sc = new GameObject("Save").AddComponent<SaveDataCtrl>();
-		sc.Init();
-		sc.LoadData(0);
-		SysData.ThisData.NewStage = 2;
-		sc.SaveData();
-		Scenes.Register();
-		Host.LoadScene(Scenes.Title);
-		Frames(3);
-		Press(V);
-		Press(V);
-		Until(() => Host.ActiveScene == Scenes.Game && Player != null, 300);
-		Until(() => { Press(V); return GameInfo.State == GameInfo.States.Game; }, 20);
+		Continue(1, 0, 2, 2);
 		Press(Z);
 		Assert.Contains("きょてんへもどる", Shown("TextMenu"));
 		Press(DownArrow);
