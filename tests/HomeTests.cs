@@ -19,6 +19,21 @@ public class HomeTests : Play {
 		Until(() => GameInfo.AreaNum == 0 && Playing, 300);
 	}
 
+	static string MsgL => GameObject.Find("TextMsgL")?.GetComponent<UnityEngine.UI.Text>().text ?? "";
+
+	[Fact]
+	public void SofaPromptShowsWhileTheHeroIsInItsTriggerOnly() {
+		Continue(0, 0, 2, 2);
+		Frames(30);
+		Assert.Contains("ソファー", MsgL);
+		Hold(() => PosX > -3.2f, 200, RightArrow);
+		Frames(30);
+		Assert.DoesNotContain("ソファー", MsgL);
+		Hold(() => PosX < -4.4f, 200, LeftArrow);
+		Frames(30);
+		Assert.Contains("ソファー", MsgL);
+	}
+
 	[Fact]
 	public void SofaSelectsAReachedStageOrStandsUpAgain() {
 		Continue(0, 0, 2, 2);
