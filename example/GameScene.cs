@@ -238,56 +238,13 @@ public static class GameScene {
 		PauseMenu(gp, canvas, folderSE);
 	}
 
-	/// <summary>The pause menu and its panels (inactive until opened), sharing one option text and cursor icon.</summary>
+	/// <summary>The pause menu, with blank info and new-game panels that the game scene never opens.</summary>
 	static void PauseMenu(GameProc gp, GameObject canvas, GameObject folderSE) {
-		Text textMenu = Add<Text>("TextMenu", canvas), textGuide = Add<Text>("TextGuide", canvas), textOpt = Add<Text>("TextOpt", canvas);
-		foreach (Text t in new[] { textMenu, textGuide, textOpt }) t.gameObject.SetActive(false);
-		Image selector = Add<Image>("ImageSelector", canvas), selectIcon = Add<Image>("ImageSelectIcon", canvas);
-		Image optSelector = Add<Image>("ImageOptSelector", canvas), keySelector = Add<Image>("ImageKeySelector", canvas);
-
-		GameObject optionGo = Panel("OptionCtrl", typeof(OptionProc));
-		GameObject keySetGo = Panel("KeySetCtrl", typeof(KeySetProc));
-		GameObject infoGo = Panel("InfoCtrl");
-		GameObject newGameGo = Panel("NewGameCtrl");
-		GameObject guideGo = Make("GuideCtrl", null, typeof(MenuGuidePloc));
-		GameObject menuGo = Panel("MenuCtrl", typeof(MenuProc));
-		GameObject seSelect = Se("SE_Select"), seOpen = Se("SE_Open"), seClose = Se("SE_Close");
-		foreach (GameObject go in new[] { menuGo, optionGo, keySetGo }) {
-			SeCtrlForUIProc se = go.GetComponent<SeCtrlForUIProc>();
-			se.FolderSE = folderSE;
-			se.seSelect = seSelect;
-			se.seOpen = seOpen;
-			se.seClose = seClose;
-		}
-		gp.menuCtrl = menuGo;
-
-		MenuProc menu = menuGo.GetComponent<MenuProc>();
-		menu.TextMn = textMenu;
-		menu.TextGuide = textGuide;
-		menu.selector = selector;
-		menu.selectIcon = selectIcon;
-		menu.ImageSelectIconVU = Add<Image>("ImageSelectIconVU", canvas);
-		menu.ImageSelectIconVD = Add<Image>("ImageSelectIconVD", canvas);
-		menu.ImageOptBack = Add<Image>("ImageOptBack", canvas);
-		menu.optSelector = optSelector;
-		menu.keySelector = keySelector;
-		menu.optionCtrl = optionGo;
-		menu.keySetCtrl = keySetGo;
+		GameObject infoGo = Panel("InfoCtrl"), newGameGo = Panel("NewGameCtrl");
+		MenuProc menu = Menu("MenuCtrl", false, canvas, folderSE, infoGo, newGameGo);
 		menu.infoCtrl = infoGo;
 		menu.newGameCtrl = newGameGo;
-		menu.guideCtrl = guideGo;
-		guideGo.GetComponent<MenuGuidePloc>().TextGuide = textGuide;
-
-		OptionProc option = optionGo.GetComponent<OptionProc>();
-		option.TextOpt = textOpt;
-		option.selector = optSelector;
-		option.selectIcon = selectIcon;
-		option.sampleSE = Se("SE_Sample");
-		option.FolderSE = folderSE;
-		KeySetProc keySet = keySetGo.GetComponent<KeySetProc>();
-		keySet.TextOpt = textOpt;
-		keySet.selector = keySelector;
-		keySet.selectIcon = selectIcon;
+		gp.menuCtrl = menu.gameObject;
 	}
 
 	/// <summary>A hero: run, jump, hit stop and a body, with the ground sensor on a child.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -18,91 +19,34 @@ public static class Scenes {
 
 	/// <summary>
 	/// The title scene. Objects update in the order made: TitleCtrl first, so that TitleProc
-	/// refreshes InfoKey before the menus read it, then the panels before MenuCtrlT, so that a
-	/// panel that MenuProc opens takes no key until the next frame, as in Unity. The panels start
-	/// inactive (MenuProc opens them with SetActive) and share one TextOpt and cursor icon.
+	/// refreshes InfoKey before the menus read it, then the panels before MenuCtrlT (see Menu).
 	/// </summary>
 	static void BuildTitle() {
 		GameObject title = Make("TitleCtrl", null, typeof(TitleProc), typeof(SaveDataCtrl), typeof(FadeCtrl), typeof(GamePadProc));
 		Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
 		GameObject folderSE = Make("FolderSE", null);
-		GameObject seSelect = Se("SE_Select"), seOpen = Se("SE_Open"), seClose = Se("SE_Close");
-
 		GameObject canvas = Make("Canvas", null);
-		Text textMenu = Add<Text>("TextMenu", canvas);
-		Text textGuide = Add<Text>("TextGuide", canvas);
-		Text textOpt = Add<Text>("TextOpt", canvas);
-		textOpt.gameObject.SetActive(false);
-		Image selector = Add<Image>("ImageSelector", canvas);
-		Image selectIcon = Add<Image>("ImageSelectIcon", canvas);
-		Image iconVU = Add<Image>("ImageSelectIconVU", canvas);
-		Image iconVD = Add<Image>("ImageSelectIconVD", canvas);
-		Image optBack = Add<Image>("ImageOptBack", canvas);
-		Image optSelector = Add<Image>("ImageOptSelector", canvas);
-		Image keySelector = Add<Image>("ImageKeySelector", canvas);
 		GameObject msgDelData = Make("MsgDelData", canvas, typeof(Image));
 		msgDelData.SetActive(false);
 
-		GameObject optionGo = Panel("OptionCtrl", typeof(OptionProc));
-		GameObject keySetGo = Panel("KeySetCtrl", typeof(KeySetProc));
 		GameObject loadGo = Panel("LoadGameCtrl", typeof(LoadGameCtrl));
 		GameObject newGo = Panel("NewGameCtrl", typeof(NewGameProc));
 		GameObject creditGo = Panel("CreditCtrl", typeof(CreditProc));
-		GameObject guideGo = Make("GuideCtrl", null, typeof(MenuGuidePloc));
-		GameObject menuGo = Make("MenuCtrlT", null, typeof(MenuProc), typeof(SeCtrlForUIProc));
-		foreach (GameObject go in new[] { menuGo, optionGo, keySetGo, loadGo, newGo, creditGo }) {
-			SeCtrlForUIProc se = go.GetComponent<SeCtrlForUIProc>();
-			se.FolderSE = folderSE;
-			se.seSelect = seSelect;
-			se.seOpen = seOpen;
-			se.seClose = seClose;
-		}
-
-		title.GetComponent<TitleProc>().menuCtrl = menuGo;
-		title.GetComponent<FadeCtrl>().fade = Prefab("Fade", typeof(SpriteRenderer));
-
-		MenuProc menu = menuGo.GetComponent<MenuProc>();
-		menu.isTitle = true;
-		menu.TextMn = textMenu;
-		menu.TextGuide = textGuide;
-		menu.selector = selector;
-		menu.selectIcon = selectIcon;
-		menu.ImageSelectIconVU = iconVU;
-		menu.ImageSelectIconVD = iconVD;
-		menu.ImageOptBack = optBack;
-		menu.optSelector = optSelector;
-		menu.keySelector = keySelector;
-		menu.optionCtrl = optionGo;
-		menu.keySetCtrl = keySetGo;
+		MenuProc menu = Menu("MenuCtrlT", true, canvas, folderSE, loadGo, newGo, creditGo);
 		menu.loadGameCtrl = loadGo;
 		menu.newGameCtrl = newGo;
-		menu.guideCtrl = guideGo;
 		menu.creditCtrl = creditGo;
+		Text textOpt = menu.optionCtrl.GetComponent<OptionProc>().TextOpt;
 
-		MenuGuidePloc guide = guideGo.GetComponent<MenuGuidePloc>();
-		guide.isTitle = true;
-		guide.TextGuide = textGuide;
-
-		OptionProc option = optionGo.GetComponent<OptionProc>();
-		option.isTitle = true;
-		option.TextOpt = textOpt;
-		option.selector = optSelector;
-		option.selectIcon = selectIcon;
-		option.sampleSE = Se("SE_Sample");
-		option.FolderSE = folderSE;
-
-		KeySetProc keySet = keySetGo.GetComponent<KeySetProc>();
-		keySet.isTitle = true;
-		keySet.TextOpt = textOpt;
-		keySet.selector = keySelector;
-		keySet.selectIcon = selectIcon;
+		title.GetComponent<TitleProc>().menuCtrl = menu.gameObject;
+		title.GetComponent<FadeCtrl>().fade = Prefab("Fade", typeof(SpriteRenderer));
 
 		LoadGameCtrl load = loadGo.GetComponent<LoadGameCtrl>();
 		load.TextOpt = textOpt;
-		load.selector = optSelector;
-		load.selectIcon = selectIcon;
-		load.ImageSelectIconVU = iconVU;
-		load.ImageSelectIconVD = iconVD;
+		load.selector = menu.optSelector;
+		load.selectIcon = menu.selectIcon;
+		load.ImageSelectIconVU = menu.ImageSelectIconVU;
+		load.ImageSelectIconVD = menu.ImageSelectIconVD;
 		load.msgDelData = msgDelData;
 		GameObject selectYN = Prefab("SelectYN", typeof(SelectYNCtrl));
 		selectYN.GetComponent<SelectYNCtrl>().flame = Add<Image>("ImageFlame", selectYN);
@@ -110,8 +54,8 @@ public static class Scenes {
 
 		NewGameProc newGame = newGo.GetComponent<NewGameProc>();
 		newGame.TextOpt = textOpt;
-		newGame.selector = optSelector;
-		newGame.selectIcon = selectIcon;
+		newGame.selector = menu.optSelector;
+		newGame.selectIcon = menu.selectIcon;
 		newGame.CS_sch = Prefab("CS_sch");
 		newGame.CS_kha = Prefab("CS_kha");
 		newGame.CS_myu = Prefab("CS_myu");
@@ -119,6 +63,64 @@ public static class Scenes {
 		newGame.goStar = Prefab("ClearStar");
 
 		creditGo.GetComponent<CreditProc>().TextOpt = textOpt;
+	}
+
+	/// <summary>
+	/// A menu, the title's or the pause menu, after its panels: the given ones, options, key
+	/// configuration and the guide, so that a panel that the menu opens takes no key until the next
+	/// frame, as in Unity. The panels start inactive (the menu opens them with SetActive) and share
+	/// one option text, cursor icon and set of sounds.
+	/// </summary>
+	internal static MenuProc Menu(string name, bool isTitle, GameObject canvas, GameObject folderSE, params GameObject[] panels) {
+		Text textMenu = Add<Text>("TextMenu", canvas), textGuide = Add<Text>("TextGuide", canvas), textOpt = Add<Text>("TextOpt", canvas);
+		foreach (Text t in new[] { textMenu, textGuide, textOpt }) t.gameObject.SetActive(isTitle && t != textOpt);
+		GameObject optionGo = Panel("OptionCtrl", typeof(OptionProc));
+		GameObject keySetGo = Panel("KeySetCtrl", typeof(KeySetProc));
+		GameObject guideGo = Make("GuideCtrl", null, typeof(MenuGuidePloc));
+		GameObject menuGo = Panel(name, typeof(MenuProc));
+		menuGo.SetActive(isTitle);
+		GameObject seSelect = Se("SE_Select"), seOpen = Se("SE_Open"), seClose = Se("SE_Close");
+		foreach (GameObject go in new[] { menuGo, optionGo, keySetGo }.Concat(panels)) {
+			SeCtrlForUIProc se = go.GetComponent<SeCtrlForUIProc>();
+			se.FolderSE = folderSE;
+			se.seSelect = seSelect;
+			se.seOpen = seOpen;
+			se.seClose = seClose;
+		}
+
+		MenuProc menu = menuGo.GetComponent<MenuProc>();
+		menu.isTitle = isTitle;
+		menu.TextMn = textMenu;
+		menu.TextGuide = textGuide;
+		menu.selector = Add<Image>("ImageSelector", canvas);
+		menu.selectIcon = Add<Image>("ImageSelectIcon", canvas);
+		menu.ImageSelectIconVU = Add<Image>("ImageSelectIconVU", canvas);
+		menu.ImageSelectIconVD = Add<Image>("ImageSelectIconVD", canvas);
+		menu.ImageOptBack = Add<Image>("ImageOptBack", canvas);
+		menu.optSelector = Add<Image>("ImageOptSelector", canvas);
+		menu.keySelector = Add<Image>("ImageKeySelector", canvas);
+		menu.optionCtrl = optionGo;
+		menu.keySetCtrl = keySetGo;
+		menu.guideCtrl = guideGo;
+
+		MenuGuidePloc guide = guideGo.GetComponent<MenuGuidePloc>();
+		guide.isTitle = isTitle;
+		guide.TextGuide = textGuide;
+
+		OptionProc option = optionGo.GetComponent<OptionProc>();
+		option.isTitle = isTitle;
+		option.TextOpt = textOpt;
+		option.selector = menu.optSelector;
+		option.selectIcon = menu.selectIcon;
+		option.sampleSE = Se("SE_Sample");
+		option.FolderSE = folderSE;
+
+		KeySetProc keySet = keySetGo.GetComponent<KeySetProc>();
+		keySet.isTitle = isTitle;
+		keySet.TextOpt = textOpt;
+		keySet.selector = menu.keySelector;
+		keySet.selectIcon = menu.selectIcon;
+		return menu;
 	}
 
 	/// <summary>The game scene; its builder is written separately.</summary>
