@@ -21,10 +21,8 @@ namespace UnityEngine {
 		public static T Instantiate<T>(T original) where T : Object => Host.Clone(original, null, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Host.Clone(original, position, rotation, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => Host.Clone(original, position, rotation, parent);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => Host.Clone(original, null, null, parent, false);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => Host.Clone(original, null, null, parent, worldPositionStays);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object => Host.Clone(original, null, null, parent);
 		public static void Destroy(Object obj) => Host.Destroy(obj, 0);
-		public static void Destroy(Object obj, float t) => Host.Destroy(obj, t);
 		public static void DestroyImmediate(Object obj) => Host.DestroyNow(obj);
 	}
 
@@ -35,7 +33,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
 			this.name = name;
 			Add(new RectTransform());
@@ -47,7 +44,6 @@ namespace UnityEngine {
 		public bool activeSelf => activeSelfValue;
 		public bool activeInHierarchy => !destroyed && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		internal bool Live => !destroyed && !transform.root.gameObject.asset;
-		public bool CompareTag(string t) => tag == t;
 
 		public void SetActive(bool value) {
 			if (value == activeSelfValue) return;
@@ -119,9 +115,7 @@ namespace UnityEngine {
 		public string tag { get => gameObjectRef.tag; set => gameObjectRef.tag = value; }
 		public override string name { get => gameObjectRef.name; set => gameObjectRef.name = value; }
 		internal override bool IsGone => destroyed || gameObjectRef == null || gameObjectRef.destroyed;
-		public bool CompareTag(string t) => gameObjectRef.tag == t;
 		public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
-		public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
 	}
 
 	public class Behaviour : Component {

@@ -29,7 +29,6 @@ namespace UnityEngine {
 		}
 		public Vector3 lossyScale => parentRef == null ? localScale : Vector3.Scale(parentRef.lossyScale, localScale);
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-		public Vector3 up => rotation * new Vector3(0, 1, 0);
 
 		internal Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 		internal Vector3 InverseTransformPoint(Vector3 p) {

@@ -10,7 +10,7 @@ public abstract class Play : Scene {
 	protected static float PosX => Player.transform.position.x;
 	protected static float PosY => Player.transform.position.y;
 
-	/// <summary>A new game with the hero that RightArrow picks `right` times from sachi, past its story scene.</summary>
+	/// <summary>A new game with the hero that the keys in `pick` choose from sachi, past its story scene.</summary>
 	protected static void NewGame(params KeyCode[] pick) {
 		Scenes.Register();
 		Host.LoadScene(Scenes.Title);

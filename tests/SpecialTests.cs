@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static UnityEngine.KeyCode;
 
-/// <summary>Button C (PosX by default) for each hero.</summary>
+/// <summary>Button C (X by default) for each hero.</summary>
 public class SpecialTests : Play {
 	static T Find<T>() => InStage<T>().Length > 0 ? InStage<T>()[0] : default;
 
