@@ -8,7 +8,9 @@ using static Scenes;
 
 /// <summary>
 /// The game scene. The GameController object comes first, since GameProc refreshes InfoKey for
-/// the rest; the pause menu's panels come before the menu, as in the title scene. Sizes come from
+/// the rest; StageCtrl comes before the story scene and the pause menu, so that the heroes that
+/// StageProc makes under it take no key that closes either; the pause menu's panels come before
+/// the menu, as in the title scene. Sizes come from
 /// World and the StageDataNN lines: a screen is World.SIZE_1MAP wide; the ground prefab sits at
 /// -4.7 (stage 1 raises it by 0.5) with its top at World.POS_BTM_Y, where the heroes stand 0.3
 /// above it at -2.55; stage 1's ground has a one-block hole in its middle (areas 3 and 6, "1マスの穴",
@@ -19,6 +21,7 @@ using static Scenes;
 /// </summary>
 public static class GameScene {
 	const float GroundY = -4.7f + 0.5f, GroundPrefabY = -4.7f, HeroH = 0.6f, HeroW = 0.5f, RimTopY = 2.75f;
+	const float StompPower = 10f;		// the specials hit as hard as a stomp (BaseEnemy.DMG_STAMP_CH)
 	static readonly float GroundW = World.SIZE_2MAP, GroundH = 2 * (World.POS_BTM_Y - GroundY);
 
 	static readonly Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
@@ -247,7 +250,7 @@ public static class GameScene {
 		gp.menuCtrl = menu.gameObject;
 	}
 
-	/// <summary>A hero: run, jump, hit stop and a body, with the ground sensor on a child.</summary>
+	/// <summary>A hero: run, jump, hit stop and a body with no friction, with the ground sensor on a child.</summary>
 	static GameObject Hero(string name, string tag, params Type[] extra) {
 		GameObject go = Prefab(name, typeof(SpriteRenderer), typeof(Animator), typeof(Rigidbody2D), typeof(CapsuleCollider2D),
 			typeof(ObjData), typeof(ObjWStdRun), typeof(ObjWJmp), typeof(ObjHitStop), typeof(CharCtrl));
@@ -256,6 +259,7 @@ public static class GameScene {
 		go.layer = NameLyr.Char;
 		go.GetComponent<Rigidbody2D>().gravityScale = CharCtrl.GRAVI_DEFAULT;
 		go.GetComponent<CapsuleCollider2D>().size = new Vector2(HeroW, HeroH);
+		go.GetComponent<CapsuleCollider2D>().sharedMaterial = new PhysicsMaterial2D { friction = 0 };		// the run brakes by itself
 		GameObject hit = Make("HitJump", go, typeof(HitJumpProc));
 		hit.tag = NameTag.hitJump;
 		Trigger(hit, HeroW * 0.8f, 0.1f).offset = new Vector2(0, -HeroH / 2);
@@ -277,6 +281,7 @@ public static class GameScene {
 		net.GetComponent<ngamCtrl>().pSpeed = 6f;
 		net.GetComponent<ngamCtrl>().pTime = 0.5f;
 		net.GetComponent<ObjEfc>().Kind = ObjEfc.eKind.AtkP;
+		net.GetComponent<ObjEfc>().Power = StompPower;
 		sp.char_kha.GetComponent<CharKha>().goNgam = net;
 
 		CharMyu myu = sp.char_myu.GetComponent<CharMyu>();
@@ -289,6 +294,7 @@ public static class GameScene {
 		GameObject exp = Effect("RBoxExp", typeof(CircleCollider2D), typeof(ObjEfc));
 		exp.tag = NameTag.Efc;
 		exp.GetComponent<CircleCollider2D>().isTrigger = true;
+		exp.GetComponent<ObjEfc>().Power = StompPower;
 		box.GetComponent<RBoxCtrl>().goExp = exp;
 		CharRga rga = sp.char_rga.GetComponent<CharRga>();
 		rga.rBox = box;

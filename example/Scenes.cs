@@ -18,8 +18,9 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// The title scene. Objects update in the order made: TitleCtrl first, so that TitleProc
-	/// refreshes InfoKey before the menus read it, then the panels before MenuCtrlT (see Menu).
+	/// The title scene. Objects update in the order made, each followed by its children: TitleCtrl
+	/// first, so that TitleProc refreshes InfoKey before the menus read it, then the panels before
+	/// MenuCtrlT (see Menu).
 	/// </summary>
 	static void BuildTitle() {
 		GameObject title = Make("TitleCtrl", null, typeof(TitleProc), typeof(SaveDataCtrl), typeof(FadeCtrl), typeof(GamePadProc));

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: plain 2D physics. Bodies move by their velocity and gravity;
-// colliders are axis-aligned boxes; a dynamic body is stopped by non-trigger colliders; the
+// colliders are axis-aligned boxes; a dynamic body is stopped by non-trigger colliders, and one
+// resting on a solid is slowed by the friction of the two (Unity's 0.4 without a material); the
 // trigger and collision messages go to the scripts on both objects (and on a body's object for
 // its child colliders) when boxes start, go on and stop overlapping or touching.
 using System;
@@ -18,8 +19,14 @@ namespace UnityEngine {
 		public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force) => angularVelocity += mode == ForceMode2D.Impulse ? torque / mass : torque / mass * Time.deltaTime;
 	}
 
+	public class PhysicsMaterial2D : Object {
+		public float friction = 0.4f;
+	}
+
 	public class Collider2D : Behaviour {
 		public bool isTrigger;
+		public PhysicsMaterial2D sharedMaterial;
+		internal float Friction => sharedMaterial == null ? 0.4f : sharedMaterial.friction;
 		public Vector2 offset;
 		internal virtual Vector2 Size => Vector2.zero;
 		internal Rigidbody2D attachedRigidbody => gameObject.GetComponentInParent<Rigidbody2D>();
@@ -72,14 +79,17 @@ namespace UnityEngine {
 				if (rb.bodyType == RigidbodyType2D.Static) continue;
 				if (rb.bodyType == RigidbodyType2D.Dynamic) rb.velocity += gravity * rb.gravityScale * dt;
 				Move(rb, 0, rb.velocity.x * dt, cols);
-				Move(rb, 1, rb.velocity.y * dt, cols);
+				float friction = Move(rb, 1, rb.velocity.y * dt, cols);
+				float vx = rb.velocity.x, slow = friction * -gravity.y * rb.gravityScale * dt;
+				if (friction > 0) rb.velocity = new Vector2(Math.Sign(vx) * Math.Max(0, Math.Abs(vx) - slow), rb.velocity.y);
 			}
 			Contacts(cols);
 		}
 
-		// 一軸ずつ動かし、動的な物体は固い箱に入り込んだら接する所で止める
-		static void Move(Rigidbody2D rb, int axis, float d, List<Collider2D> cols) {
-			if (d == 0) return;
+		// 一軸ずつ動かし、動的な物体は固い箱に入り込んだら接する所で止める。下の固い箱に乗ったらその摩擦を返す
+		static float Move(Rigidbody2D rb, int axis, float d, List<Collider2D> cols) {
+			float friction = 0;
+			if (d == 0) return friction;
 			Transform t = rb.transform;
 			List<Collider2D> own = new List<Collider2D>(), before = new List<Collider2D>();
 			if (rb.bodyType == RigidbodyType2D.Dynamic)
@@ -98,8 +108,10 @@ namespace UnityEngine {
 					float back = d > 0 ? Get(b0, axis) - Get(a1, axis) : Get(b1, axis) - Get(a0, axis);
 					t.position += axis == 0 ? new Vector3(back, 0, 0) : new Vector3(0, back, 0);
 					rb.velocity = axis == 0 ? new Vector2(0, rb.velocity.y) : new Vector2(rb.velocity.x, 0);
+					if (axis == 1 && d < 0) friction = (float)Math.Sqrt(o.Friction * c.Friction);
 					d = 0;
 				}
+			return friction;
 		}
 
 		static float Get(Vector2 v, int axis) => axis == 0 ? v.x : v.y;

@@ -32,6 +32,17 @@ public class EnemyTests : Play {
 	}
 
 	[Fact]
+	public void KyohasNetDefeatsAnEnemy() {
+		Continue(5, 4, 6, 6, hero: Option.eTroubleshooter.kyoha);
+		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 120);
+		int enemies = InStage<ikaCtrl>().Length;
+		Player.transform.position = InStage<ikaCtrl>()[0].transform.position - new Vector3(1.5f, 0);
+		Player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+		Press(X);
+		Until(() => InStage<ikaCtrl>().Length < enemies, 60);
+	}
+
+	[Fact]
 	public void StageOneBossAttacksAndBeatenLeavesTheGoal() {
 		Continue(1, 9, 1, 1);
 		Until(() => InStage<mauCtrl>().Length > 0, 300);

@@ -27,13 +27,15 @@ public abstract class Play : Scene {
 	}
 
 	/// <summary>Continues slot 1 saved at the given place and progress, past any story scene.</summary>
-	protected void Continue(int stage, int area, int newStage, int evNum, int homeArea = 0, MemImgCtrl.EnMem mem = 0, Option.GemeModes mode = Option.GemeModes.Sheep) {
+	protected void Continue(int stage, int area, int newStage, int evNum, int homeArea = 0, MemImgCtrl.EnMem mem = 0, Option.GemeModes mode = Option.GemeModes.Sheep,
+		Option.eTroubleshooter hero = Option.eTroubleshooter.sachi) {
 		SaveDataCtrl sc = new GameObject("Save").AddComponent<SaveDataCtrl>();
 		sc.Init();
 		sc.LoadData(0);
 		SysData.ThisData.NewStage = newStage;
 		SysData.SetMemory(mem);
 		SysData.SetGameMode(mode);
+		SysData.SetTroubleshooter(hero);
 		SysData.SetFlags(SysData.eFlags.mainScEvNum, evNum);
 		SysData.SetFlags(SysData.eFlags.HomeArea, homeArea);
 		GameInfo.SetStageNum(stage);
@@ -138,6 +140,8 @@ public class GameTests : Play {
 		Assert.Contains("Settings", Shown("TextOpt"));
 		Press(C);
 		Press(C);
+		Frames(10);
+		Assert.Equal(-2.55f, PosY, 1);		// the key that closed the menu made no jump
 		Press(Z);
 		Press(DownArrow);
 		Press(DownArrow);

@@ -49,6 +49,7 @@ public class SpecialTests : Play {
 		Until(() => Find<RBoxCtrl>() != null, 10);
 		Frames(60);
 		Vector3 box = Find<RBoxCtrl>().transform.position;
+		Assert.Equal(0f, Find<RBoxCtrl>().GetComponent<Rigidbody2D>().velocity.x);		// at rest on the ground
 		Press(X);
 		Assert.InRange(PosX, box.x - 0.2f, box.x + 0.2f);
 		Until(() => Find<RBoxCtrl>() == null, 10);
