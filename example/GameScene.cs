@@ -15,9 +15,15 @@ using static Scenes;
 /// -4.7 (stage 1 raises it by 0.5) with its top at World.POS_BTM_Y, where the heroes stand 0.3
 /// above it at -2.55; stage 1's ground has a one-block hole in its middle (areas 3 and 6, "1マスの穴",
 /// put only that ground at 0; area 1 slides two of them to +/-11 to keep the holes off screen);
-/// pieces are one block; spikes sit at POS_BTM_Y - 0.25 (-2.0 - 1.1); steps are one unit high
-/// (area 9 stands the hero at -2.1 on a step at -2.9); the top rim starts at 2.75, the height that
-/// StageProc keeps the hero under, and the bottom one at World.POS_DLINE_Y.
+/// pieces are 0.6 high (stage 1 area 2 hands out seven, "ジャングルの設定(７つ)", for the 4.35
+/// from the ground line up to its goal); spikes sit at POS_BTM_Y - 0.25 (-2.0 - 1.1); steps are
+/// one unit high (area 9 stands the hero at -2.1 on a step at -2.9); the top rim starts at 2.75,
+/// the height that StageProc keeps the hero under, and the bottom one at World.POS_DLINE_Y.
+/// Where an area places no ground, the floor is drawn on its backdrop (see Floor), its top
+/// HeroH / 2 under where the area stands the hero: stage 2's areas 0-8 and stage 6 area 0 at -2.55
+/// (stage 6 area 0 drops her there to its goal, key and coin), stage 5's areas 5-9 at -2.7, stage 6
+/// area 1 at -2.38 and area 6 at 1.8 from the left edge (mtr02 -6, coin -5.5) to her; stage 4
+/// area 0's boxes stand at -2.83, as on gnd04_01 in its areas 2 and 3.
 /// </summary>
 public static class GameScene {
 	const float GroundY = -4.7f + 0.5f, GroundPrefabY = -4.7f, HeroH = 0.6f, HeroW = 0.5f, RimTopY = 2.75f;
@@ -34,16 +40,33 @@ public static class GameScene {
 	/// else it is a sound (se*) or a blank placeholder. O(pattern, spec, scripts) is read by Obj.
 	/// </summary>
 	static readonly (Regex name, Func<string, GameObject> make)[] kinds = {
+		(new Regex(@"^back0(2_0[12]|2_10|6_01)$"), n => Floor(Back(n), 0, World.POS_BTM_Y)),
+		(new Regex(@"^back04_01$"), n => Floor(Back(n), 0, GroundPrefabY + GroundH / 2)),
+		(new Regex(@"^back05_(03|10)$"), n => Floor(Back(n), 0, -2.7f - HeroH / 2)),
+		(new Regex(@"^back06_02$"), n => Floor(Back(n), 0, -2.38f - HeroH / 2)),
+		(new Regex(@"^back06_03$"), n => Floor(Back(n), 0, 1.8f - HeroH / 2, -World.SIZE_HALFMAP, HeroW / 2)),
 		(new Regex(@"^back\d"), Back),
 		O(@"^(kbk01|fh\w+)PA(\d)$", "piece NumPA=No$2", typeof(ObjFHPA)),
 		O(@"^blks_\w+$", "piece", typeof(TblkCtrl)),
 		O(@"^pBall$", "piece", typeof(ballS06HCtrl)),
 		(new Regex(@"^(kbk\d+(y|PA\d)?|dnb0\dy?|wf01y?|tgFh01y?|fh(?!Usi02$)\w+|blks_\w+|bBall|pBall)$"), Piece),
 		(new Regex(@"^ground1_0$"), n => Ground(n, 1f)),
+		// stage 5 area 1 leaves it in place and stands the hero at -2.6, area 0 puts it at -0.4 and her at -0.47
+		(new Regex(@"^gnd05_01$"), n => Floor(Area(n), -2.53f, -0.37f)),
+		// stage 6 area 9 puts it at -3.5 and the hero at -2.8 on it: its top is at -3.1
+		(new Regex(@"^bGnd_DM$"), n => Solid(n, NameTag.step, GroundW, 0.8f, -3.5f)),
 		(new Regex(@"(?i)ground|gnd"), n => Ground(n, 0f)),
 		O(@"^stepMv\w+_01$", "B:1.6,0.4 #stepMove MoveKind=Local MoveDirec=Hor PosMin=-1.5 PosMax=1.5 PicPerSec=1", typeof(ObjRoundTrip)),
 		O(@"^stepMv\w+_02$", "B:1.6,0.4 #stepMove MoveKind=Local MoveDirec=Hor PosMin=-4 PosMax=0 PicPerSec=1", typeof(ObjRoundTrip)),
+		// five blocks of 0.8 ("1ブロックkakudai0.8") across or up: stage 5 area 3 stands the hero at 2.8 on one at 2.1,
+		// 2.1 left of its middle; the one that area 2 leaves in place is under her start (-3.5) and its units (-4.55, -1.5)
+		O(@"^step05X5$", "B:4,0.8 at:-3,-3 #step"),
+		O(@"^step05Y5$", "B:0.8,4 #step"),
+		// n blocks laid 1 apart (stage 5 area 4), which stands the hero at -2.28 on them at -3
+		O(@"^stepBl05X(\d)$", "B:$1,0.84 #step"),
 		(new Regex(@"^(step|TreeStep)"), n => Solid(n, NameTag.step, 1.6f, 1f, World.POS_BTM_Y + 0.5f)),
+		// stage 6 area 5 stands the hero at 2.3 on it at 1.6; area 3 puts bkstp06_v1 at its right end (4.4 + 0.8)
+		(new Regex(@"^bkstp06_h2$"), n => Solid(n, NameTag.step, 1.6f, 0.8f, 0f)),
 		(new Regex(@"^toge"), n => With<ObjDanger>(Solid(n, NameTag.Untagged, n == "toge01" ? 1f : 1.6f, 0.5f, World.POS_BTM_Y - 0.25f))),
 		(new Regex(@"^goal"), n => With<GoalProc>(Trigger(Area(n), 1f, 1f, NameTag.goal))),
 		(new Regex(@"^coin"), Coin),
@@ -92,11 +115,15 @@ public static class GameScene {
 		O(@"^ufo0?2$", "T:0.8,0.6", typeof(ufo02Ctrl), typeof(ObjWStdRun), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
 		O(@"^czh01$", "", typeof(CzhCtrl), typeof(Animator)),
 		O(@"^(objKbk01|objDnb02)$", "B:1,1 #step"),
-		O(@"^(blk01_(X\w*|Non_Obj|Ori|ball_\w+))$", "B:0.5,0.5 #step"),
+		// 0.5 apart in its rows (stage 7 area 5, stage 3 area 9), low enough for stage 7 area 5 to stand the hero
+		// at 2.42 on the one at 1.9, as stage 4 area 4 stands objDnb02 0.7 above one
+		O(@"^blk01_Non_Obj$", "B:0.5,0.4 #step"),
+		O(@"^(blk01_(X\w*|Ori|ball_\w+))$", "B:0.5,0.5 #step"),
 		O(@"^blk01_Wall_\w$", "B:0.5,2 #Wall"),
 		O(@"^(objKbk01|bBall01)PA(\d)$", "B:1,1 #step NumPA=No$2", typeof(ObjFHPA)),
 		O(@"^bk03_gt_(L|R)$", "T:0.5,3 at:${1:L=-6.3,R=6.3},-1 SetPos=${1:L=5.5,R=-5.5},-1.7 FlagExitLeft=${1:L=true,R=false}", typeof(GateCtrl)),
 		O(@"^WarpZone\w+$", "T:1,1", typeof(WarpZoneCtrl)),
+		(new Regex(@"\.goWarp(Zone|Exit)$"), n => AreaObj(n.EndsWith("Exit") ? "warpExit" : "WarpZone02")),		// the tank's: the stages' own
 		O(@"^objDkE$", "T:0.6,0.6", typeof(DkECtrl), typeof(ObjPLSeek)),
 		O(@"^rtgB$", "T:1,1 typeSet=StageEnum numENStg03=A5_RtgB", typeof(rtgBCtrl), typeof(ObjMsgCtrl)),
 		O(@"^rtg$", "T:1.5,1", typeof(rtgCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjHitStop)),
@@ -112,6 +139,9 @@ public static class GameScene {
 		O(@"^obkK0\d$", "T:0.8,0.8", typeof(obkKCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
 		O(@"^(ohtz_s|\w+\.goOhtz)$", "T:0.8,2", typeof(ohtz_sCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
 		O(@"\.efcEye$", "^", typeof(Animator)),
+		// the watchers' sight, ahead of one that faces right (they mirror it): 2, as stage 4 area 4 faces its columns
+		// at x -4 and 0 across 4, and its areas 2 and 3 start the hero 2 from a watcher that faces her
+		O(@"^obk[NK]0\d\.goVisObj$", "^ T:2,1 at:1,0", typeof(ObjChkColl)),
 		O(@"\.goVisObj$", "^ T:4,1", typeof(ObjChkColl)),
 		O(@"^ikaB$", "T:2,1", typeof(ikaBCtrl), typeof(Rigidbody2D)),
 		O(@"\.(goIka|ika02)$", "T:0.6,0.6", typeof(ikaCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
@@ -427,6 +457,21 @@ public static class GameScene {
 		go.tag = tag;
 		go.layer = NameLyr.Ground;
 		go.GetComponent<BoxCollider2D>().size = new Vector2(w, h);
+		return go;
+	}
+
+	/// <summary>
+	/// Puts go at y with the floor drawn on it: a box a step deep with its top at y + top, across
+	/// the ground's width or from span[0] to span[1].
+	/// </summary>
+	static GameObject Floor(GameObject go, float y, float top, params float[] span) {
+		float x0 = span.Length > 0 ? span[0] : -GroundW / 2, x1 = span.Length > 0 ? span[1] : GroundW / 2;
+		go.transform.position = new Vector3(0, y);
+		go.tag = NameTag.step;
+		go.layer = NameLyr.Ground;
+		BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+		box.size = new Vector2(x1 - x0, 1);
+		box.offset = new Vector2((x0 + x1) / 2, top - 0.5f);
 		return go;
 	}
 

@@ -98,7 +98,8 @@ namespace UnityEngine {
 					else if (!c.isTrigger) before.Add(c);
 				}
 			List<Collider2D> solid = new List<Collider2D>();
-			foreach (Collider2D c in before) if (!Overlaps(own, c, 0)) solid.Add(c);
+			// 入り込んでいる箱は止めない(丸め誤差ほどの重なりは接しているとみなす)
+			foreach (Collider2D c in before) if (!Overlaps(own, c, -0.001f)) solid.Add(c);
 			t.position += axis == 0 ? new Vector3(d, 0, 0) : new Vector3(0, d, 0);
 			foreach (Collider2D o in own)
 				foreach (Collider2D c in solid) {
