@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// ワープゾーン。ステージ６のワープ先の位置（POS_6_エリア番号）。
+/// ワープゾーン。入ったプレイヤーを、同じエリアに置かれたワープ出口(warpExit)の位置へ移す。
+/// ステージ６のワープ先の位置（POS_6_エリア番号）もここに持つ。
 /// StageData06 はワープ出口をこの位置に置き、tnk01Ctrl はエリア８で出口を 0.5 下に出す。
 /// </summary>
 public class WarpZoneCtrl : MonoBehaviour
@@ -14,4 +15,29 @@ public class WarpZoneCtrl : MonoBehaviour
 	public static readonly Vector2 POS_6_7 = new Vector2(-5.1f, 0.6f);		// スタート(-5.1, 0.1)
 	// エリア８：上の段（y 2.02 のブロック列）の右端のブロックの上。鍵(-5, 3)と同じ高さ
 	public static readonly Vector2 POS_6_8 = new Vector2(4.15f, 3.0f);
+
+	// 出口のプレハブ名（生成されたものは "warpExit(Clone)"）
+	private static readonly string NAME_EXIT = "warpExit";
+
+	private void OnTriggerEnter2D(Collider2D other)
+	{
+		if (other.tag != NameTag.Player)
+		{
+			return;
+		}
+		// 出口はゾーンと同じ親(エリアのオブジェクト置き場)にある
+		foreach (Transform tf in transform.parent)
+		{
+			if (tf.name.StartsWith(NAME_EXIT))
+			{
+				other.transform.position = new Vector3(tf.position.x, tf.position.y, other.transform.position.z);
+				Rigidbody2D r2d = other.GetComponent<Rigidbody2D>();
+				if (r2d != null)
+				{
+					r2d.velocity = Vector2.zero;
+				}
+				return;
+			}
+		}
+	}
 }
