@@ -15,9 +15,9 @@ using static Scenes;
 /// -4.7 (stage 1 raises it by 0.5) with its top at World.POS_BTM_Y, where the heroes stand 0.3
 /// above it at -2.55; stage 1's ground has a one-block hole in its middle (areas 3 and 6, "1マスの穴",
 /// put only that ground at 0; area 1 slides two of them to +/-11 to keep the holes off screen);
-/// pieces are 0.6 high (stage 1 area 2 hands out seven, "ジャングルの設定(７つ)", for the 4.35
-/// from the ground line up to its goal); spikes sit at POS_BTM_Y - 0.25 (-2.0 - 1.1); steps are
-/// one unit high (area 9 stands the hero at -2.1 on a step at -2.9); the top rim starts at 2.75,
+/// pieces are one block wide and 0.6 high (stage 1 area 2 hands out seven, "ジャングルの設定(７つ)",
+/// for the 4.35 from the ground line up to its goal); spikes sit at POS_BTM_Y - 0.25 (-2.0 - 1.1);
+/// steps are one unit high (area 9 stands the hero at -2.1 on a step at -2.9); the top rim starts at 2.75,
 /// the height that StageProc keeps the hero under, and the bottom one at World.POS_DLINE_Y.
 /// Where an area places no ground, the floor is drawn on its backdrop (see Floor), its top
 /// HeroH / 2 under where the area stands the hero: stage 2's areas 0-8 and stage 6 area 0 at -2.55
@@ -27,6 +27,7 @@ using static Scenes;
 /// </summary>
 public static class GameScene {
 	const float GroundY = -4.7f + 0.5f, GroundPrefabY = -4.7f, HeroH = 0.6f, HeroW = 0.5f, RimTopY = 2.75f;
+	const float PieceW = 1f, PieceH = 0.6f;
 	const float StompPower = 10f;		// the specials hit as hard as a stomp (BaseEnemy.DMG_STAMP_CH)
 	static readonly float GroundW = World.SIZE_2MAP, GroundH = 2 * (World.POS_BTM_Y - GroundY);
 
@@ -444,6 +445,7 @@ public static class GameScene {
 		go.tag = NameTag.FH;
 		go.layer = NameLyr.FH;
 		go.GetComponent<Rigidbody2D>().gravityScale = 0;
+		go.GetComponent<BoxCollider2D>().size = new Vector2(PieceW, PieceH);
 		FHCtrl fh = go.GetComponent<FHCtrl>();
 		fh.efcFHStop = Effect("EfcFHStop");
 		fh.efcFHBackFlow = Effect("EfcFHBackFlow");

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: plain 2D physics. Bodies move by their velocity and gravity;
-// colliders are axis-aligned boxes; a dynamic body is stopped by non-trigger colliders, and one
+// colliders are axis-aligned boxes; a dynamic body is stopped by non-trigger colliders (pushed out
+// of one that it sinks into by a hair, passing through one that it starts deep inside), and one
 // resting on a solid is slowed by the friction of the two (Unity's 0.4 without a material); the
 // trigger and collision messages go to the scripts on both objects (and on a body's object for
 // its child colliders) when boxes start, go on and stop overlapping or touching.
@@ -58,7 +59,7 @@ namespace UnityEngine {
 
 	public static class Physics2D {
 		public static Vector2 gravity = new Vector2(0, -9.81f);
-		const float Contact = 0.01f;
+		const float Contact = 0.01f, Slop = 0.05f;
 		static Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
 
 		internal static void Reset() => touching.Clear();
@@ -98,15 +99,17 @@ namespace UnityEngine {
 					else if (!c.isTrigger) before.Add(c);
 				}
 			List<Collider2D> solid = new List<Collider2D>();
-			// 入り込んでいる箱は止めない(丸め誤差ほどの重なりは接しているとみなす)
-			foreach (Collider2D c in before) if (!Overlaps(own, c, -0.001f)) solid.Add(c);
+			// 深く入り込んでいる箱は止めない(Slop までの重なりは押し出す)
+			foreach (Collider2D c in before) if (!Overlaps(own, c, -Slop)) solid.Add(c);
 			t.position += axis == 0 ? new Vector3(d, 0, 0) : new Vector3(0, d, 0);
+			float dist = Math.Abs(d);
 			foreach (Collider2D o in own)
 				foreach (Collider2D c in solid) {
 					var (a0, a1) = o.Box();
 					var (b0, b1) = c.Box();
-					if (Gap(a0, a1, b0, b1, 1 - axis) >= 0 || Gap(a0, a1, b0, b1, axis) >= 0) continue;
+					if (Gap(a0, a1, b0, b1, 1 - axis) > -Slop || Gap(a0, a1, b0, b1, axis) >= 0) continue;
 					float back = d > 0 ? Get(b0, axis) - Get(a1, axis) : Get(b1, axis) - Get(a0, axis);
+					if (Math.Abs(back) > dist + Slop) continue;		// 入り込んだのはこの動きでではない
 					t.position += axis == 0 ? new Vector3(back, 0, 0) : new Vector3(0, back, 0);
 					rb.velocity = axis == 0 ? new Vector2(0, rb.velocity.y) : new Vector2(rb.velocity.x, 0);
 					if (axis == 1 && d < 0) friction = (float)Math.Sqrt(o.Friction * c.Friction);

@@ -43,6 +43,16 @@ public class EnemyTests : Play {
 	}
 
 	[Fact]
+	public void WarpZoneTakesTheHeroToHerAreasExit() {
+		Continue(6, 2, 7, 7);
+		Player.transform.position = InStage<WarpZoneCtrl>()[0].transform.position + new Vector3(0, 1f);
+		Until(() => PosY > 0, 60);
+		Assert.Equal(WarpZoneCtrl.POS_6_2.x, PosX, 1);
+		Frames(60);
+		Assert.Equal(GameInfo.States.Game, GameInfo.State);
+	}
+
+	[Fact]
 	public void StageOneBossAttacksAndBeatenLeavesTheGoal() {
 		Continue(1, 9, 1, 1);
 		Until(() => InStage<mauCtrl>().Length > 0, 300);

@@ -114,6 +114,18 @@ public class GameTests : Play {
 	}
 
 	[Fact]
+	public void EveryAreaStandsTheHeroWithNoKeyHeld() {
+		for (int stage = 1; stage <= 7; stage++)
+			for (int area = 0; area < 10; area++) {
+				Continue(stage, area, 7, 7);
+				for (int i = 0; i < 240; i++) {
+					Host.Step();
+					Assert.True(GameInfo.State == GameInfo.States.Game, $"stage {stage} area {area}: {GameInfo.State} after {i} frames");
+				}
+			}
+	}
+
+	[Fact]
 	public void FallingIntoTheHoleIsAMissThatRebuildsTheArea() {
 		NewGame();
 		Hold(() => GameInfo.State != GameInfo.States.Game, 400, RightArrow);
