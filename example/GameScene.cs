@@ -56,6 +56,9 @@ public static class GameScene {
 		(new Regex(@"^gnd05_01$"), n => Floor(Area(n), -2.53f, -0.37f)),
 		// stage 6 area 9 puts it at -3.5 and the hero at -2.8 on it: its top is at -3.1
 		(new Regex(@"^bGnd_DM$"), n => Solid(n, NameTag.step, GroundW, 0.8f, -3.5f)),
+		// the small floor, a column: stage 4 stands the hero 3.46 over it (area 6 at -5.5, 2.36 on the one at -5.8, -1.1;
+		// area 7 at 5.8, -1.74 on the one at 5.8, -5.2), its area 7 lays two 1.4 apart and area 9 a block beside it
+		(new Regex(@"^bk04_gnd1S$"), n => Solid(n, NameTag.step, 1.4f, 2 * (3.46f - HeroH / 2), 0f)),
 		(new Regex(@"(?i)ground|gnd"), n => Ground(n, 0f)),
 		O(@"^stepMv\w+_01$", "B:1.6,0.4 #stepMove MoveKind=Local MoveDirec=Hor PosMin=-1.5 PosMax=1.5 PicPerSec=1", typeof(ObjRoundTrip)),
 		O(@"^stepMv\w+_02$", "B:1.6,0.4 #stepMove MoveKind=Local MoveDirec=Hor PosMin=-4 PosMax=0 PicPerSec=1", typeof(ObjRoundTrip)),
@@ -119,6 +122,8 @@ public static class GameScene {
 		// 0.5 apart in its rows (stage 7 area 5, stage 3 area 9), low enough for stage 7 area 5 to stand the hero
 		// at 2.42 on the one at 1.9, as stage 4 area 4 stands objDnb02 0.7 above one
 		O(@"^blk01_Non_Obj$", "B:0.5,0.4 #step"),
+		// nonBoss's bar, seven blocks between its walls at x +/-1.5, over the pieces that start under it at (0, 3)
+		O(@"^blk01_X7$", "B:3.5,0.3 #step"),
 		O(@"^(blk01_(X\w*|Ori|ball_\w+))$", "B:0.5,0.5 #step"),
 		O(@"^blk01_Wall_\w$", "B:0.5,2 #Wall"),
 		O(@"^(objKbk01|bBall01)PA(\d)$", "B:1,1 #step NumPA=No$2", typeof(ObjFHPA)),
@@ -131,7 +136,8 @@ public static class GameScene {
 		O(@"\.goStep1$", "B:1.6,0.4 #stepMove", typeof(RtgHCtrl), typeof(Rigidbody2D)),
 		O(@"\.goSaw$", "T:0.6,0.6 #Efc Kind=AtkE", typeof(rtgSawCtrl), typeof(ObjEfc)),
 		O(@"^imt01$", "T:0.8,0.8 typeSet=StageEnum numENStg04=A6_Imt", typeof(Imt01Ctrl), typeof(EfcDown), typeof(ObjMsgCtrl)),
-		O(@"^ttr01$", "T:1.2,1.2", typeof(ttrCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjWStdRun), typeof(Rigidbody2D), typeof(EfcDown), typeof(ObjHitStop)),
+		// the bosses read EfcDown's flag and clear it themselves; ttr01 is downed by mtr02's bite
+		O(@"^ttr01$", "T:1.2,1.2 type=Notif NameEfc=efcMtr", typeof(ttrCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjWStdRun), typeof(Rigidbody2D), typeof(EfcDown), typeof(ObjHitStop)),
 		O(@"\.goHaigorei$", "^", typeof(Animator)),
 		O(@"\.ttrWall$", "B:0.5,6", typeof(ttrWallCtrl), typeof(Rigidbody2D), typeof(ObjWStdRun)),
 		O(@"\.nonBWall$", "B:0.5,6", typeof(nonBWallCtrl), typeof(Rigidbody2D), typeof(ObjWStdRun)),
@@ -140,6 +146,8 @@ public static class GameScene {
 		O(@"^obkK0\d$", "T:0.8,0.8", typeof(obkKCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
 		O(@"^(ohtz_s|\w+\.goOhtz)$", "T:0.8,2", typeof(ohtz_sCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
 		O(@"\.efcEye$", "^", typeof(Animator)),
+		// the ohtz's strike: a trigger hazard, which ends the hero and is what ikaB counts as a hit
+		O(@"\.efcAtk$", "T:0.3,0.3 #Efc", typeof(Rigidbody2D), typeof(ObjDangerIsTri), typeof(ObjSelfDest)),
 		// the watchers' sight, ahead of one that faces right (they mirror it): 2, as stage 4 area 4 faces its columns
 		// at x -4 and 0 across 4, and its areas 2 and 3 start the hero 2 from a watcher that faces her
 		O(@"^obk[NK]0\d\.goVisObj$", "^ T:2,1 at:1,0", typeof(ObjChkColl)),
@@ -149,7 +157,7 @@ public static class GameScene {
 		O(@"^nonBoss$", "T:1.5,1.5", typeof(nonBCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjHitStop)),
 		O(@"\.goHeart$", "T:0.6,0.6", typeof(nonBHeartCtrl), typeof(Animator), typeof(ObjPLSeek)),
 		O(@"\.efcLsr$", "", typeof(EfcNonBLsrCtrl)),
-		O(@"\.goEfc$", "^ T:0.5,8 #Efc Kind=AtkE off", typeof(ObjEfc)),
+		O(@"\.goEfc$", "^ T:0.5,8 hitoff #Efc Kind=AtkE off", typeof(ObjEfc)),
 		O(@"^stz$", "T:0.8,0.8", typeof(stzCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(ObjWStdRun), typeof(Rigidbody2D)),
 		O(@"^flip01(R|L)$", "B:1.2,0.3 FlagLeft=${1:L=true,R=false}", typeof(FlipCtrl), typeof(Rigidbody2D)),
 		O(@"^AnmBp01$", "B:0.8,0.8", typeof(ObjBump), typeof(Rigidbody2D)),
@@ -161,7 +169,8 @@ public static class GameScene {
 		O(@"\.goS6Txt$", "^", typeof(S6TxtCtrl)),
 		O(@"^dnkLc01$", "T:0.6,0.6", typeof(dnkLcCtrl), typeof(ObjPLSeek)),
 		O(@"^tr3w$", "T:1,1 typeSet=StageEnum numENStg06=A7_Tr3w", typeof(tr3wCtrl), typeof(ObjMsgCtrl)),
-		O(@"^tnk01$", "T:2,2", typeof(tnk01Ctrl), typeof(Rigidbody2D)),
+		// tnk01Ctrl drives it in from off the right edge (POSX_OVER_SCR)
+		O(@"^tnk01$", "T:2,2 at:12,0", typeof(tnk01Ctrl), typeof(Rigidbody2D)),
 		O(@"\.goHead$", "^ at:0,1", typeof(ObjPLSeek), typeof(Animator)),
 		O(@"^tnk02$", "C:0.5", typeof(tnk02UniCtrl), typeof(tnk02CrownCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
 		O(@"^demonH$", "T:0.8,0.8 typeSet=StageEnum numENStg06=A9_Dmh", typeof(DemonHCtrl), typeof(ObjPLSeek), typeof(ObjMsgCtrl)),
@@ -170,13 +179,15 @@ public static class GameScene {
 		O(@"\.goDod$", "", typeof(dodCtrl), typeof(Animator)),
 		O(@"\.goFadeObjLS$", ""),
 		O(@"^sgr$", "T:1.2,1.2", typeof(sgrCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D)),
-		O(@"^cpn01$", "K:0.8,0.8", typeof(cpnCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D), typeof(EfcDown), typeof(ObjHitStop)),
-		O(@"^ash01$", "T:1,1.2", typeof(Ash01Ctrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D), typeof(ObjWStdRun), typeof(ObjWJmp), typeof(EfcDown), typeof(ObjHitStop)),
+		O(@"^cpn01$", "K:0.8,0.8 type=Notif", typeof(cpnCtrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D), typeof(EfcDown), typeof(ObjHitStop)),
+		O(@"^ash01$", "T:1,1.2 type=Notif", typeof(Ash01Ctrl), typeof(Animator), typeof(ObjPLSeek), typeof(Rigidbody2D), typeof(ObjWStdRun), typeof(ObjWJmp), typeof(EfcDown), typeof(ObjHitStop)),
 		O(@"\.goHitJump$", "^ T:0.5,0.1,0,-0.55", typeof(HitJumpProc)),
 		O(@"\.EfcAshHosi$", "T:0.4,0.4 #Efc Kind=AtkE", typeof(AshHosiCtrl), typeof(Rigidbody2D), typeof(ObjEfc)),
 		O(@"\.efcBarrier$", "", typeof(BarrierProc), typeof(AudioSource)),
-		O(@"\.efc(Mssl|B|Dnk01|OkmAtk|TtrAtk0\d|Atk|Uni|B_bg|Batu|Kopen|Ngam2?|N_b|LsrH|UnitMT_B|Mtr)$", "T:0.3,0.3 #Efc Kind=AtkE",
+		O(@"\.efc(Mssl|B|Dnk01|OkmAtk|TtrAtk0\d|Uni|B_bg|Batu|Kopen|Ngam2?|N_b|LsrH|UnitMT_B)$", "T:0.3,0.3 #Efc Kind=AtkE",
 			typeof(Rigidbody2D), typeof(ObjEfc), typeof(ObjSelfDest)),
+		// mtr02's bite hurts the enemies, as hard as a stomp, for the rest of the bite (mtr02Ctrl.TIME_ANM_ATK - TIME_ATK_EFC)
+		O(@"\.efcMtr$", "T:0.3,0.3 #Efc Kind=AtkP Power=10 Name=efcMtr Kind=Time TimeDest=0.417", typeof(ObjEfc), typeof(ObjSelfDest)),
 	};
 	static (Regex, Func<string, GameObject>) O(string pattern, string spec, params Type[] scripts) {
 		Regex r = new Regex(pattern);
@@ -375,7 +386,7 @@ public static class GameScene {
 	/// <summary>
 	/// Builds a row of kinds. Spec tokens: piece (a falling piece), T:w,h[,x,y] a trigger box,
 	/// B:w,h[,x,y] a solid box, K:w,h a trigger capsule, C:r a trigger circle, #tag, at:x,y its
-	/// (local) position, g:s a dynamic body with that gravity (else a kinematic one), off (inactive),
+	/// (local) position, g:s a dynamic body with that gravity (else a kinematic one), off (inactive), hitoff (its colliders off),
 	/// ^ (a child of its owner), Field=Value (on each script of it that has that field).
 	/// </summary>
 	static GameObject Obj(string name, string spec, Type[] scripts) {
@@ -399,6 +410,7 @@ public static class GameScene {
 			else if (t.StartsWith("at:")) go.transform.localPosition = new Vector3(F(0), F(1));
 			else if (t.StartsWith("g:")) { rb.bodyType = RigidbodyType2D.Dynamic; rb.gravityScale = F(0); }
 			else if (t == "off") go.SetActive(false);
+			else if (t == "hitoff") foreach (Collider2D c in go.GetComponents<Collider2D>()) c.enabled = false;
 			else if (t.Contains("=")) Set(go, t.Substring(0, t.IndexOf('=')), t.Substring(t.IndexOf('=') + 1));
 		}
 		foreach (MonoBehaviour c in go.GetComponents<MonoBehaviour>()) {
