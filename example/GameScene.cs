@@ -72,7 +72,8 @@ public static class GameScene {
 		// stage 6 area 5 stands the hero at 2.3 on it at 1.6; area 3 puts bkstp06_v1 at its right end (4.4 + 0.8)
 		(new Regex(@"^bkstp06_h2$"), n => Solid(n, NameTag.step, 1.6f, 0.8f, 0f)),
 		(new Regex(@"^toge"), n => With<ObjDanger>(Solid(n, NameTag.Untagged, n == "toge01" ? 1f : 1.6f, 0.5f, World.POS_BTM_Y - 0.25f))),
-		(new Regex(@"^goal"), n => With<GoalProc>(Trigger(Area(n), 1f, 1f, NameTag.goal))),
+		// 0.8 across, inside the lock where stage 6 area 8 puts goal08g (5.4, 1.8 in the block at 5.5, 1.98)
+		(new Regex(@"^goal"), n => With<GoalProc>(Trigger(Area(n), 0.8f, 0.8f, NameTag.goal))),
 		(new Regex(@"^coin"), Coin),
 		// home
 		O(@"^objSofa01$", "T:1.2,1", typeof(ObjSofaCtrl)),
