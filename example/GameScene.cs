@@ -185,8 +185,10 @@ public static class GameScene {
 		O(@"\.goHitJump$", "^ T:0.5,0.1,0,-0.55", typeof(HitJumpProc)),
 		O(@"\.EfcAshHosi$", "T:0.4,0.4 #Efc Kind=AtkE", typeof(AshHosiCtrl), typeof(Rigidbody2D), typeof(ObjEfc)),
 		O(@"\.efcBarrier$", "", typeof(BarrierProc), typeof(AudioSource)),
-		O(@"\.efc(Mssl|B|Dnk01|OkmAtk|TtrAtk0\d|Uni|B_bg|Batu|Kopen|Ngam2?|N_b|LsrH|UnitMT_B)$", "T:0.3,0.3 #Efc Kind=AtkE",
+		O(@"\.efc(Mssl|B|Dnk01|OkmAtk|Uni|B_bg|Batu|Kopen|Ngam2?|N_b|LsrH|UnitMT_B)$", "T:0.3,0.3 #Efc Kind=AtkE",
 			typeof(Rigidbody2D), typeof(ObjEfc), typeof(ObjSelfDest)),
+		// ttr01's attacks, which it makes on itself, last until its attack ends (ttrCtrl's stsAtk01 and stsAtk02)
+		O(@"\.efcTtrAtk0(\d)$", "T:0.3,0.3 #Efc Kind=AtkE Kind=Time TimeDest=${1:1=0.35,2=1}", typeof(Rigidbody2D), typeof(ObjEfc), typeof(ObjSelfDest)),
 		// mtr02's bite hurts the enemies, as hard as a stomp, for the rest of the bite (mtr02Ctrl.TIME_ANM_ATK - TIME_ATK_EFC)
 		O(@"\.efcMtr$", "T:0.3,0.3 #Efc Kind=AtkP Power=10 Name=efcMtr Kind=Time TimeDest=0.417", typeof(ObjEfc), typeof(ObjSelfDest)),
 	};
