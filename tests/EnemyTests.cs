@@ -32,6 +32,26 @@ public class EnemyTests : Play {
 	}
 
 	[Fact]
+	public void IkaBOnceItsIkaAreGoneIsBeatenByTheOhtzsStrike() {
+		Continue(5, 4, 6, 6);
+		foreach (ikaCtrl ika in InStage<ikaCtrl>()) {
+			DropOnto(ika);
+			Until(() => ika == null, 120);
+		}
+		ikaBCtrl boss = InStage<ikaBCtrl>()[0];
+		Until(() => boss.transform.position.y == -3.7f, 60);
+		// the hero stands over the boss, in the ohtz's sight, until it aims, then steps away from under the strike
+		Until(() => {
+			Player.transform.position = new Vector3(0, 0.3f);
+			Player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+			return GameObject.Find("efcPre(Clone)") != null;
+		}, 1200);
+		Player.transform.position = new Vector3(-4, -2.28f);
+		Until(() => boss == null, 300);
+		Assert.NotEmpty(InStage<GoalProc>());
+	}
+
+	[Fact]
 	public void KyohasNetDefeatsAnEnemy() {
 		Continue(5, 4, 6, 6, hero: Option.eTroubleshooter.kyoha);
 		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 120);
