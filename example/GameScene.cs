@@ -190,7 +190,7 @@ public static class GameScene {
 		// ttr01's attacks, which it makes on itself, last until its attack ends (ttrCtrl's stsAtk01 and stsAtk02)
 		O(@"\.efcTtrAtk0(\d)$", "T:0.3,0.3 #Efc Kind=AtkE Kind=Time TimeDest=${1:1=0.35,2=1}", typeof(Rigidbody2D), typeof(ObjEfc), typeof(ObjSelfDest)),
 		// mtr02's bite hurts the enemies, as hard as a stomp, for the rest of the bite (mtr02Ctrl.TIME_ANM_ATK - TIME_ATK_EFC)
-		O(@"\.efcMtr$", "T:0.3,0.3 #Efc Kind=AtkP Power=10 Name=efcMtr Kind=Time TimeDest=0.417", typeof(ObjEfc), typeof(ObjSelfDest)),
+		O(@"\.efcMtr$", $"T:0.3,0.3 #Efc Kind=AtkP Power={StompPower} Name=efcMtr Kind=Time TimeDest=0.417", typeof(ObjEfc), typeof(ObjSelfDest)),
 	};
 	static (Regex, Func<string, GameObject>) O(string pattern, string spec, params Type[] scripts) {
 		Regex r = new Regex(pattern);
@@ -389,8 +389,8 @@ public static class GameScene {
 	/// <summary>
 	/// Builds a row of kinds. Spec tokens: piece (a falling piece), T:w,h[,x,y] a trigger box,
 	/// B:w,h[,x,y] a solid box, K:w,h a trigger capsule, C:r a trigger circle, #tag, at:x,y its
-	/// (local) position, g:s a dynamic body with that gravity (else a kinematic one), off (inactive), hitoff (its colliders off),
-	/// ^ (a child of its owner), Field=Value (on each script of it that has that field).
+	/// (local) position, g:s a dynamic body with that gravity (else a kinematic one), off (inactive),
+	/// hitoff (its colliders off), ^ (a child of its owner), Field=Value (on each script of it that has that field).
 	/// </summary>
 	static GameObject Obj(string name, string spec, Type[] scripts) {
 		string field = name.Substring(name.LastIndexOf('.') + 1);
