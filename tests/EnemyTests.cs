@@ -16,11 +16,14 @@ public class EnemyTests : Play {
 		Assert.Equal((GameInfo.CountFH % 10).ToString(), board.txtNum.text);
 	}
 
-	/// <summary>Drops the hero from just above the object, onto it.</summary>
-	static void DropOnto(Component target) {
-		Player.transform.position = target.transform.position + new Vector3(0, 1f);
+	/// <summary>Puts the hero at rest at the position.</summary>
+	static void Place(Vector3 pos) {
+		Player.transform.position = pos;
 		Player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 	}
+
+	/// <summary>Drops the hero from just above the object, onto it.</summary>
+	static void DropOnto(Component target) => Place(target.transform.position + new Vector3(0, 1f));
 
 	[Fact]
 	public void StompedEnemyLosesItsHpAndIsDefeated() {
@@ -42,11 +45,10 @@ public class EnemyTests : Play {
 		Until(() => boss.transform.position.y == -3.7f, 60);
 		// the hero stands over the boss, in the ohtz's sight, until it aims, then steps away from under the strike
 		Until(() => {
-			Player.transform.position = new Vector3(0, 0.3f);
-			Player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+			Place(new Vector3(0, 0.3f));
 			return GameObject.Find("efcPre(Clone)") != null;
 		}, 1200);
-		Player.transform.position = new Vector3(-4, -2.28f);
+		Place(new Vector3(-4, -2.28f));
 		Until(() => boss == null, 300);
 		Assert.NotEmpty(InStage<GoalProc>());
 	}
@@ -56,8 +58,7 @@ public class EnemyTests : Play {
 		Continue(5, 4, 6, 6, hero: Option.eTroubleshooter.kyoha);
 		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 120);
 		int enemies = InStage<ikaCtrl>().Length;
-		Player.transform.position = InStage<ikaCtrl>()[0].transform.position - new Vector3(1.5f, 0);
-		Player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+		Place(InStage<ikaCtrl>()[0].transform.position - new Vector3(1.5f, 0));
 		Press(X);
 		Until(() => InStage<ikaCtrl>().Length < enemies, 60);
 	}

@@ -110,7 +110,7 @@ public class GameTests : Play {
 		ClearArea0();
 		Assert.Equal(4.5f, PosX, 1);
 		Assert.Equal(1, SysData.ThisData.FrontArea);
-		Assert.Equal("1", File.ReadAllLines(Path.Combine(dataDir, "Resources", "svdat", "12s_GameData0.save"))[2].Split(',')[4]);
+		Assert.Equal("1", SaveLine(2).Split(',')[4]);
 	}
 
 	[Fact]
