@@ -576,7 +576,7 @@ public class Ash01Ctrl : MonoBehaviour
             else if (timerMonyu <= 0f && !flagMonyu) {
                 SetAtk(ATK_40_MONYU);
             }
-            else if(GameInfo.ControlTgt == GameInfo.CTgt.FH && Random.Range(0,1) == 0) {
+            else if(GameInfo.ControlTgt == GameInfo.CTgt.FH && Random.Range(0,2) == 0) {
                 SetAtk(ATK_50_HACK);
             }
             else
