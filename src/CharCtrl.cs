@@ -445,7 +445,7 @@ public class CharCtrl : MonoBehaviour
                 {
                     // Recalls mayu's companion before swapping, or the PLEX one only when the
                     // companion is out.
-                    if (transform.tag != NameTag.PLEX || CharMyu.FlagOnAyu)
+                    if ((transform.tag != NameTag.PLEX || CharMyu.FlagOnAyu) && scCharMyu != null)
                     {
                         scCharMyu.SetAyu(false);
                     }
