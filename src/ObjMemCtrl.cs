@@ -102,6 +102,7 @@ public class ObjMemCtrl : MonoBehaviour
 	{
 		if (other.tag == NameTag.Player)
 		{
+			flagSet = false;
 			flagClr = true;
 		}
 	}
