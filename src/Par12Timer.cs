@@ -58,8 +58,8 @@ public class Par12Timer : MonoBehaviour
 		{
 			TimeON = 6.0f;
 		}
-		// Same scaling for the ON clip against a 6-second default; e.g. TimeON 3 gives speed 4.
-		animator.SetFloat(AnmTrg.SpeedON, 12.0f / TimeON);
+		// Same scaling for the ON clip against a 6-second default; e.g. TimeON 3 gives speed 2.
+		animator.SetFloat(AnmTrg.SpeedON, 6.0f / TimeON);
 	}
 
 	// Update is called once per frame
