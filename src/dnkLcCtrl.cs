@@ -64,9 +64,9 @@ public class dnkLcCtrl : MonoBehaviour
         {
             if (naruPosDist.y > RANGE_INPL.y)
             {
-                // The burst starts only on entering the range; flagInPL stops it restarting every
-                // frame while the player stays there.
-                if (!flagInPL)
+                // The burst starts on entering the range or on moving above from Stop; flagInPL
+                // stops it restarting every frame while the player stays there.
+                if (!flagInPL || mode == eMode.Stop)
                 {
                     // timerWait 0 fires the first burst shot next frame.
                     mode = eMode.RFire;

@@ -54,6 +54,17 @@ public class EnemyTests : Play {
 	}
 
 	[Fact]
+	public void TurretStoppedBesideTheHeroBurstsOnceSheIsOverIt() {
+		Continue(6, 3, 7, 7);
+		Transform turret = InStage<dnkLcCtrl>()[0].transform;
+		int Shots() => System.Array.FindAll(InStage<ObjEfc>(), e => e.name.Contains("efcDnk01") && e.transform.position.x == turret.position.x).Length;
+		// beside it, the turret stops; over it, a burst starts at once
+		for (int i = 0; i < 10; i++) { Place(turret.position + new Vector3(-1, 1)); Host.Step(); }
+		int before = Shots();
+		Until(() => { Place(turret.position + new Vector3(-1, 3)); return Shots() > before; }, 20);
+	}
+
+	[Fact]
 	public void KyohasNetDefeatsAnEnemy() {
 		Continue(5, 4, 6, 6, hero: Option.eTroubleshooter.kyoha);
 		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 120);
