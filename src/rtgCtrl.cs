@@ -338,7 +338,8 @@ public class rtgCtrl : MonoBehaviour
                 // one-shot removal.
                 if(objEfc.GetKind() == ObjEfc.eKind.AtkP || objEfc.GetKind() == ObjEfc.eKind.AtkP_penet || objEfc.GetKind() == ObjEfc.eKind.Danger)
                 {
-                    flagHit = true;
+                    if (timerWait <= 0)
+                        flagHit = true;
                     objEfc.SetHitSE(this.transform.parent);
                     scObjShake.DamegeShake(ObjShake.Impacts.mid);
                 }

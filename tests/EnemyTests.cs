@@ -65,6 +65,23 @@ public class EnemyTests : Play {
 	}
 
 	[Fact]
+	public void BossStruckInItsDamageWaitKeepsItsPhase() {
+		Continue(3, 9, 4, 4, hero: Option.eTroubleshooter.kyoha);
+		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 120);
+		Frames(100);		// its opening wait
+		Transform boss = InStage<rtgCtrl>()[0].transform;
+		// the first net costs it a phase and puts its helmet on; the second falls in the wait after it
+		for (int n = 0; n < 2; n++) {
+			Place(boss.position - new Vector3(1.5f, 0));
+			Press(X);
+			Frames(30);
+		}
+		Assert.NotNull(GameObject.Find("goMet(Clone)"));
+		Frames(60);
+		Assert.Null(GameObject.Find("goCarMD(Clone)"));
+	}
+
+	[Fact]
 	public void KyohasNetDefeatsAnEnemy() {
 		Continue(5, 4, 6, 6, hero: Option.eTroubleshooter.kyoha);
 		Until(() => GameInfo.ControlTgt == GameInfo.CTgt.Char, 120);
