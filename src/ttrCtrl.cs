@@ -191,7 +191,7 @@ public class ttrCtrl : MonoBehaviour
 
         // After a pick the boss runs toward the player until the chosen attack's range check
         // succeeds; if timerNext expires first it returns to None and picks again.
-        if (!CheckGoAtk() && moveKind == eMoveKind.Run)
+        if (moveKind == eMoveKind.Run && !CheckGoAtk())
         {
             MyOrientedPlayer();
 
