@@ -241,7 +241,7 @@ public class CharCtrl : MonoBehaviour
             {
                 ReInit();
             }
-            float keyL = 0f;
+            float keyLR = 0f;
             bool onBtnB = false;
             // While control is BefChar no input reaches the character, but run and jump still get
             // zero input so physics keeps settling.
@@ -250,7 +250,7 @@ public class CharCtrl : MonoBehaviour
                 if (GameInfo.ControlTgt == GameInfo.CTgt.Char)
                 {   // character
                     WorkChar();
-                    keyL = InfoKey.KeyLR;
+                    keyLR = InfoKey.KeyLR;
                     onBtnB = InfoKey.OnBtnB;
                     if (TrbSt == Option.eTroubleshooter.sachi)
                     {
@@ -263,7 +263,7 @@ public class CharCtrl : MonoBehaviour
                         // still and cannot jump.
                         if (!CharMyu.FlagActMyu && transform.tag != NameTag.PLEX)
                         {
-                            keyL = 0f;
+                            keyLR = 0f;
                             onBtnB = false;
                         }
                     }
@@ -280,7 +280,7 @@ public class CharCtrl : MonoBehaviour
             }
             // Run and jump run every Play frame even with zero input, so landings and SE are still
             // detected.
-            objWStdRun.WorkStdRun(keyL);
+            objWStdRun.WorkStdRun(keyLR);
             ObjWJmp.eState workState = objWJmp.WorkJmp(onBtnB);
             SetSE(workState);
         }
@@ -633,14 +633,14 @@ public class CharCtrl : MonoBehaviour
                     }
                     if (SysData.GetMemory() == MemImgCtrl.EnMem.mem07Bns)
                     {
-                        bool flg = false;
+                        bool resetPos = false;
                         // Only Danger hits send the player back to spawn; attack hits keep the
                         // position.
                         if (ofc.GetKind() == ObjEfc.eKind.Danger)
                         {
-                            flg = true;
+                            resetPos = true;
                         }
-                        SetNonMiss(flg);
+                        SetNonMiss(resetPos);
                         return;
                     }
                     else

@@ -48,12 +48,12 @@ public class CzhCtrl : MonoBehaviour
     {
         animator = GetComponent<Animator>();
 
-        GameObject gameObject = GameObject.FindGameObjectWithTag(NameTag.Player);
-        if (gameObject != null)
+        GameObject goPlayer = GameObject.FindGameObjectWithTag(NameTag.Player);
+        if (goPlayer != null)
         {
             // Shots are parented to the player's parent. If no object is tagged Player, tfPlayers
             // stays null and nothing is ever fired.
-            tfPlayers = gameObject.transform.parent.transform;
+            tfPlayers = goPlayer.transform.parent.transform;
         }
     }
 

@@ -24,10 +24,10 @@ public class EfcDnfStarCtrl : MonoBehaviour
     void Update () {
 		if(timer < timeDel)
         {
-            // countryu runs from 1 down toward 0 over timeDel, so the star starts opaque and
+            // rateLeft runs from 1 down toward 0 over timeDel, so the star starts opaque and
             // fades; timeDel must be nonzero or this divides by zero.
-            float countryu = (timeDel - timer) / timeDel;
-            float coefWk = 1.0f - countryu;
+            float rateLeft = (timeDel - timer) / timeDel;
+            float coefWk = 1.0f - rateLeft;
 
             // Position grows linearly to 2.5 times posCoef; e.g. halfway through with coef (1,0)
             // the star sits at x = 1.25.
@@ -40,7 +40,7 @@ public class EfcDnfStarCtrl : MonoBehaviour
             if (sca < 0.1f) { sca = 0.1f; }
             transform.localScale = new Vector3(sca, sca, 1.0f);
 
-            myRend.material.color = new Color(1.0f, 1.0f, 1.0f, countryu);
+            myRend.material.color = new Color(1.0f, 1.0f, 1.0f, rateLeft);
 
         
             // Once timer reaches timeDel the star stops updating and stays at its last frame.

@@ -40,8 +40,8 @@ public class EfcMtrEx : MonoBehaviour
                 ObjEfc scOE = other.gameObject.GetComponent<ObjEfc>();
                 if (scOE != null)
                 {
-                    ObjEfc.eKind eTmp = scOE.GetKind();
-                    if (eTmp == ObjEfc.eKind.AtkE || eTmp == ObjEfc.eKind.AtkE_penet)
+                    ObjEfc.eKind kindEfc = scOE.GetKind();
+                    if (kindEfc == ObjEfc.eKind.AtkE || kindEfc == ObjEfc.eKind.AtkE_penet)
                     {
                         flagOK = true;
                     }

@@ -41,7 +41,7 @@ public class FlipDCtrl : MonoBehaviour
     /// <summary>
     /// Keyed by name, so effects that share a name collide in the dictionary.
     /// </summary>
-    private Dictionary<string, GameObject> DictHitFH = new Dictionary<string, GameObject>();
+    private Dictionary<string, GameObject> DictHitEfc = new Dictionary<string, GameObject>();
 
     private float rttDown = RTT_DOWN;
     private float rttUp = RTT_UP;
@@ -90,7 +90,7 @@ public class FlipDCtrl : MonoBehaviour
                 List<string> list = new List<string>();
                 List<string> listDel = new List<string>();
 
-                foreach (KeyValuePair<string, GameObject> entry in DictHitFH)
+                foreach (KeyValuePair<string, GameObject> entry in DictHitEfc)
                 {
                     if (entry.Value != null)
                     {
@@ -104,12 +104,12 @@ public class FlipDCtrl : MonoBehaviour
 
                 foreach (string key in list)
                 {
-                    workHitFlip(DictHitFH[key]);
+                    workHitFlip(DictHitEfc[key]);
                 }
 
                 foreach (string key in listDel)
                 {
-                    DictHitFH.Remove(key);
+                    DictHitEfc.Remove(key);
                 }
             }
         }
@@ -207,18 +207,17 @@ public class FlipDCtrl : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        // This local hides the field of the same name and only marks whether the object qualifies.
-        // It does not affect whether the flipper is active.
-        bool flagGet = false;
+        // Only marks whether the object qualifies; it does not affect whether the flipper is active.
+        bool flagOK = false;
         if (other.gameObject.tag == NameTag.Efc)
         {
             ObjEfc objEfc = other.gameObject.GetComponent<ObjEfc>();
             if (objEfc != null)
             {
-                ObjEfc.eKind kind = objEfc.GetKind();
-                if (kind == ObjEfc.eKind.AtkE || kind == ObjEfc.eKind.AtkE_penet)
+                ObjEfc.eKind kindEfc = objEfc.GetKind();
+                if (kindEfc == ObjEfc.eKind.AtkE || kindEfc == ObjEfc.eKind.AtkE_penet)
                 {
-                    flagGet = true;
+                    flagOK = true;
                 }
             }
             else
@@ -226,16 +225,16 @@ public class FlipDCtrl : MonoBehaviour
                 // An Efc-tagged object with no ObjEfc qualifies only if it carries ObjDangerIsTri.
                 if (other.gameObject.GetComponent<ObjDangerIsTri>() != null)
                 {
-                    flagGet = true;
+                    flagOK = true;
                 }
             }
         }
 
-        if (flagGet)
+        if (flagOK)
         {
-            if (!DictHitFH.ContainsKey(other.gameObject.name))
+            if (!DictHitEfc.ContainsKey(other.gameObject.name))
             {
-                DictHitFH.Add(other.gameObject.name, other.gameObject);
+                DictHitEfc.Add(other.gameObject.name, other.gameObject);
             }
 
             if (kind == eKind.up)
@@ -251,9 +250,9 @@ public class FlipDCtrl : MonoBehaviour
         // name also removes the stored entry.
         if (other.gameObject.tag == NameTag.Efc)
         {
-            if (DictHitFH.ContainsKey(other.gameObject.name))
+            if (DictHitEfc.ContainsKey(other.gameObject.name))
             {
-                DictHitFH.Remove(other.gameObject.name);
+                DictHitEfc.Remove(other.gameObject.name);
             }
         }
     }

@@ -275,9 +275,9 @@ public class Imt02Ctrl : MonoBehaviour {
 	private bool CheckNearPL(bool setAnm)
 	{
 		bool flagNear = false;
-		Vector2 posPL = scObjPLSeek.GetPLDist();
+		Vector2 distPL = scObjPLSeek.GetPLDist();
 		//基準距離判定
-		if ((posPL.x <= POS_NEAR_PL.x) && (posPL.y <= POS_NEAR_PL.y))
+		if ((distPL.x <= POS_NEAR_PL.x) && (distPL.y <= POS_NEAR_PL.y))
 		{
 			flagNear = true;
 		}
@@ -305,7 +305,7 @@ public class Imt02Ctrl : MonoBehaviour {
 	{
 		if (nowMove == eMove.Act)
 		{
-			bool flagStepped = false;
+			bool flagDest = false;
 			//リムに触れた場合
 			if (other.tag == NameTag.rim)
 			{
@@ -313,7 +313,7 @@ public class Imt02Ctrl : MonoBehaviour {
 				//リムがあって、かつ上面でない場合
 				if ((scRimProc != null) && !scRimProc.flagTopRim)
 				{
-					flagStepped = true;
+					flagDest = true;
 				}
 			}
 
@@ -330,17 +330,17 @@ public class Imt02Ctrl : MonoBehaviour {
 						if ((efcType == ObjEfc.eKind.Danger) || (efcType == ObjEfc.eKind.AtkE) || (efcType == ObjEfc.eKind.AtkE_penet))
 						{
 							scObjEfc.SetHitSE(transform.parent);
-							flagStepped = true;
+							flagDest = true;
 						}
 					}
 				}
 				else if (other.gameObject.GetComponent<ObjDangerIsTri>() != null)      //危険物に接触
 				{
-					flagStepped = true;
+					flagDest = true;
 				}
 			}
 			//その場合は去る
-			if (flagStepped)
+			if (flagDest)
 			{
 				WorkDest();
 			}

@@ -118,14 +118,14 @@ public class ObjData : MonoBehaviour
             Animator ani = GetComponent<Animator>();
             if (null != ani)
             {
-                bool b = ani.GetBool(AnmTrg.LeftFlag);
+                bool leftBefore = ani.GetBool(AnmTrg.LeftFlag);
 
                 ani.SetBool(AnmTrg.LeftFlag, FLAG_LEFT == FlagLR);
 
-                bool b1 = ani.GetBool(AnmTrg.LeftFlag);
+                bool leftAfter = ani.GetBool(AnmTrg.LeftFlag);
 
                 // TurnTrigger fires only when LeftFlag actually changed.
-                if (b != b1)
+                if (leftBefore != leftAfter)
                     ani.SetTrigger(AnmTrg.TurnTrigger);
             }
         }

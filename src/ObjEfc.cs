@@ -78,22 +78,22 @@ public class ObjEfc : MonoBehaviour
 			{
 				if (other.tag == NameTag.Efc || other.tag == NameTag.PLEX || other.tag == NameTag.rBox)
 				{
-					ObjEfc ObjEfcTmp = other.gameObject.GetComponent<ObjEfc>();
-					if (ObjEfcTmp != null)
+					ObjEfc scObjEfcOther = other.gameObject.GetComponent<ObjEfc>();
+					if (scObjEfcOther != null)
 					{
-						eKind kindTmp = ObjEfcTmp.GetKind();
+						eKind kindOther = scObjEfcOther.GetKind();
 						// A plain player attack meeting a plain enemy attack removes both.
-						if (kindTmp == eKind.AtkP && nowKind == eKind.AtkE ||
-							kindTmp == eKind.AtkE && nowKind == eKind.AtkP)
+						if (kindOther == eKind.AtkP && nowKind == eKind.AtkE ||
+							kindOther == eKind.AtkE && nowKind == eKind.AtkP)
 						{
-							ObjEfcTmp.SetHitSE(this.transform.parent);
+							scObjEfcOther.SetHitSE(this.transform.parent);
 							Destroy(other.gameObject);
 							Destroy(this.gameObject);
 						}
-						else if (kindTmp == eKind.AtkP_penet && nowKind == eKind.AtkE ||
-							kindTmp == eKind.AtkE_penet && nowKind == eKind.AtkP)
+						else if (kindOther == eKind.AtkP_penet && nowKind == eKind.AtkE ||
+							kindOther == eKind.AtkE_penet && nowKind == eKind.AtkP)
 						{
-							ObjEfcTmp.SetHitSE(this.transform.parent);
+							scObjEfcOther.SetHitSE(this.transform.parent);
 							Destroy(this.gameObject);
 						}
 					}

@@ -56,34 +56,34 @@ public class ObjFHPA : MonoBehaviour
 		// tag.
 		foreach (Transform child in transform)
 		{
-			GameObject tmpGO = child.gameObject;
-			if (tmpGO.tag == NameTag.stepMove)
+			GameObject goChild = child.gameObject;
+			if (goChild.tag == NameTag.stepMove)
 			{
-				ObjSptStepMove scTmp = tmpGO.GetComponent<ObjSptStepMove>();
-				if (scTmp != null)
+				ObjSptStepMove scSptStepMove = goChild.GetComponent<ObjSptStepMove>();
+				if (scSptStepMove != null)
 				{
-					scTmp.ExitStepMove();
+					scSptStepMove.ExitStepMove();
 				}
 			}
-			else if (tmpGO.tag == NameTag.Player)
+			else if (goChild.tag == NameTag.Player)
 			{
-				ObjWJmp scWjmp = tmpGO.GetComponent<ObjWJmp>();
+				ObjWJmp scWjmp = goChild.GetComponent<ObjWJmp>();
 				if (scWjmp != null)
 				{
 					scWjmp.ExitStepMove(this.gameObject.name);
 				}
 			}
-			else if (tmpGO.tag == NameTag.goal)
+			else if (goChild.tag == NameTag.goal)
 			{
-				ObjOnStepMove scOnStepMove = tmpGO.GetComponent<ObjOnStepMove>();
+				ObjOnStepMove scOnStepMove = goChild.GetComponent<ObjOnStepMove>();
 				if (scOnStepMove != null)
 				{
 					scOnStepMove.ExitStepMove();
 				}
 			}
-			else if (tmpGO.tag == NameTag.rBox)
+			else if (goChild.tag == NameTag.rBox)
 			{
-				hitJumpObjCtrl scHitJump = tmpGO.GetComponent<hitJumpObjCtrl>();
+				hitJumpObjCtrl scHitJump = goChild.GetComponent<hitJumpObjCtrl>();
 				if (scHitJump != null)
 				{
 					scHitJump.ExitStepMove();

@@ -387,10 +387,10 @@ public static class Option
         string retS;
         // Same arrow spacing as the character label; tmpS builds the left part, retS holds the
         // right arrow.
-        string ARw = (TxtAnm == 1) ? "<  " : " < ";
-        string ALw = (TxtAnm == 1) ? "  >" : " >";
-        retS = ALw;
-        string tmpS = ARw;
+        string arrowL = (TxtAnm == 1) ? "<  " : " < ";
+        string arrowR = (TxtAnm == 1) ? "  >" : " >";
+        retS = arrowR;
+        string tmpS = arrowL;
         
         // Trick falls to the default branch and shows the placeholder text.
         switch (GemeMode)

@@ -7,7 +7,7 @@ using UnityEngine;
 public class SaveDataCtrl : MonoBehaviour
 {
 	public static readonly string GTFH = "12s_";
-	private static readonly string BKSL = "/";
+	private static readonly string SLASH = "/";
 	public static readonly char SEP = ',';
 	public static readonly char SEP_DOT = '.';
 	public static readonly string CRLF = "\r\n";
@@ -90,7 +90,7 @@ public class SaveDataCtrl : MonoBehaviour
 		bool flagRet = true;
 		List<int> heapTmpData = new List<int>();
 
-		string loadFilePath = GetDirPath() + BKSL + NAME_OPTIONFILE;
+		string loadFilePath = GetDirPath() + SLASH + NAME_OPTIONFILE;
 
 		if (File.Exists(loadFilePath) == true)  //ファイルの存在を確認。
 		{
@@ -243,7 +243,7 @@ public class SaveDataCtrl : MonoBehaviour
 		sb.Append("19" + SEP.ToString());
 		sb.Append("20");
 
-		using (StreamWriter sw = new StreamWriter(GetDirPath() + BKSL + NAME_OPTIONFILE, false, Encoding.UTF8))
+		using (StreamWriter sw = new StreamWriter(GetDirPath() + SLASH + NAME_OPTIONFILE, false, Encoding.UTF8))
 		{
 			sw.Write(sb.ToString());
 		}
@@ -267,7 +267,7 @@ public class SaveDataCtrl : MonoBehaviour
 		}
 		else
 		{
-			string loadFilePath = GetDirPath() + BKSL + NAME_GAMEFILES[SysData.NumLoadFile];
+			string loadFilePath = GetDirPath() + SLASH + NAME_GAMEFILES[SysData.NumLoadFile];
 
 			if (File.Exists(loadFilePath) == true)  //ファイルの存在を確認。
 			{
@@ -472,7 +472,7 @@ public class SaveDataCtrl : MonoBehaviour
 		SysData.SetSAData();
 
 		// Overwrites the slot chosen in the last LoadData call.
-		using (StreamWriter sw = new StreamWriter(GetDirPath() + BKSL + NAME_GAMEFILES[SysData.NumLoadFile], false, Encoding.UTF8))
+		using (StreamWriter sw = new StreamWriter(GetDirPath() + SLASH + NAME_GAMEFILES[SysData.NumLoadFile], false, Encoding.UTF8))
 		{
 			sw.Write(SysData.GetCsvDataSc());
 		}
@@ -491,8 +491,8 @@ public class SaveDataCtrl : MonoBehaviour
 	/// </summary>
 	public void DelDataFile(int index)
 	{
-		string srcFrePath = GetDirPath() + BKSL + NAME_GAMEFILES[index];
-		string desFrePath = GetDirPath() + BKSL + NAME_DELFILE;
+		string srcFrePath = GetDirPath() + SLASH + NAME_GAMEFILES[index];
+		string desFrePath = GetDirPath() + SLASH + NAME_DELFILE;
 
 		if (File.Exists(srcFrePath) == true)
 		{

@@ -17,7 +17,7 @@ public class Sheep03Ctrl : MonoBehaviour {
 	private static readonly Vector2 POS_CHECK_PL_R = new Vector2(2f, 4f);//近く判定値
 
 	private float forceRun = FORCE_RUN;
-	private float forceMax = SPEED_MAX;
+	private float speedMax = SPEED_MAX;
 	private Vector2 posCheckPL = POS_CHECK_PL;
 	private ObjWStdRun objWStdRun;				//走る制御
 	private ObjPLSeek objPLSeek;				//PLの位置方向情報管理
@@ -34,11 +34,11 @@ public class Sheep03Ctrl : MonoBehaviour {
 		// against 2.5.
 		if(flagTypeR){
 			forceRun = FORCE_RUN_R;
-			forceMax = SPEED_MAX_R;
+			speedMax = SPEED_MAX_R;
 			posCheckPL = POS_CHECK_PL_R;
 		}
 		//パラメータ設定
-		objWStdRun.Init(forceRun, forceMax, goSheep.GetComponent<Animator>());
+		objWStdRun.Init(forceRun, speedMax, goSheep.GetComponent<Animator>());
 	}
 	
 	// Update is called once per frame

@@ -66,9 +66,9 @@ public class SheepSharkCtrl : MonoBehaviour
 			{
 				// Effect and sound are parented to this object, so they go with it when it is
 				// destroyed.
-				GameObject goDeviceOBJ = Instantiate(efcHit, transform) as GameObject;
+				GameObject goEfcHit = Instantiate(efcHit, transform);
 				// The effect is placed on this object's position.
-				goDeviceOBJ.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
+				goEfcHit.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 
 				Instantiate(seBow, transform);
 			}

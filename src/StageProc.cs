@@ -705,10 +705,10 @@ public class StageProc : MonoBehaviour
 
     public void SetFHGO()
     {
-        float initOffsetT = goNextFH.GetComponent<FHCtrl>().initOffsetPosY;
+        float initOffsetY = goNextFH.GetComponent<FHCtrl>().initOffsetPosY;
         var my_go_fh = Instantiate(goNextFH, posStartFH, Quaternion.identity, tfFHs);
         ObjData data = my_go_fh.GetComponent<ObjData>();
-        data.InitData(counterOILforFH, posStartFH.x, posStartFH.y + initOffsetT, true, false);
+        data.InitData(counterOILforFH, posStartFH.x, posStartFH.y + initOffsetY, true, false);
         counterOILforFH++;
         // The counter is appended to the name so that each spawned instance gets a different name.
         my_go_fh.name = my_go_fh.name + counterOILforFH.ToString(); //インスタンスされると同じ名前のオブジェクトが出来る
@@ -769,10 +769,10 @@ public class StageProc : MonoBehaviour
 
         if (tfObjects != null)
         {
-            int yz = tfObjects.childCount;
+            int j = tfObjects.childCount;
             // The child count is read once and child 0 is always removed, because DestroyImmediate
             // reindexes the children straight away.
-            for (var zn = 0; zn < yz; zn++)
+            for (var i = 0; i < j; i++)
             {
                 DestroyImmediate(tfObjects.GetChild(0).gameObject);
             }

@@ -59,10 +59,10 @@ public class dnkLcCtrl : MonoBehaviour
 
     void CheckPL()
     {
-        Vector2 naruPosDist = scPLSeek.GetPLDist(true);
-        if (naruPosDist.x <= RANGE_INPL.x)
+        Vector2 distPL = scPLSeek.GetPLDist(true);
+        if (distPL.x <= RANGE_INPL.x)
         {
-            if (naruPosDist.y > RANGE_INPL.y)
+            if (distPL.y > RANGE_INPL.y)
             {
                 // The burst starts on entering the range or on moving above from Stop; flagInPL
                 // stops it restarting every frame while the player stays there.

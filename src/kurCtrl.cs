@@ -73,21 +73,21 @@ public class kurCtrl : MonoBehaviour
 		if ((timerMove <= 0f) && (other.tag == NameTag.Player))
 		{
 			//プレイヤーと反対の方向へ
-			float setVely = VEL_MOVE;
+			float setVelX = VEL_MOVE;
 			// Usually moves away from the player, but reverses near x = +/-5. Example: player on
 			// the right and x = 0 gives -1, which is leftward.
 			if (myObjPLSeek.GetPLPos().x < transform.position.x) {
 				//プレイヤーが左にいる
 				if (transform.position.x > 5f) {    //画面端なら反対へ
-					setVely = -setVely;
+					setVelX = -setVelX;
 				}
 			} else {
 				//プレイヤーが右にいる
 				if (transform.position.x > -5f) {    //画面端でなければ左へ
-					setVely = -setVely;
+					setVelX = -setVelX;
 				}
 			}
-			SetMove(setVely, TIME_MOVE);
+			SetMove(setVelX, TIME_MOVE);
 		}
 	}
 

@@ -322,12 +322,12 @@ public class nonBCtrl : MonoBehaviour {
             countStt = 0;
 
             // stg3用設定
-            nonBWallCtrl scNonBWallL = Instantiate(nonBWall, transform.parent).GetComponent<nonBWallCtrl>();
-            scNonBWallL.Init(false);
             nonBWallCtrl scNonBWallR = Instantiate(nonBWall, transform.parent).GetComponent<nonBWallCtrl>();
-            scNonBWallR.Init(true);
-            scNonBWallL.SetMoveWall(true);
+            scNonBWallR.Init(false);
+            nonBWallCtrl scNonBWallL = Instantiate(nonBWall, transform.parent).GetComponent<nonBWallCtrl>();
+            scNonBWallL.Init(true);
             scNonBWallR.SetMoveWall(true);
+            scNonBWallL.SetMoveWall(true);
             Instantiate(efcLsrH, objPocket.transform).transform.position = new Vector3(transform.position.x, transform.position.y + 2f, transform.position.z);
 
             timerWait = TIME_WAIT_NEXTSTT;

@@ -392,9 +392,9 @@ public class obkKCtrl : MonoBehaviour
         float norm = Mathf.Sqrt((tf.position.x - transform.position.x) * (tf.position.x - transform.position.x) + (tf.position.y - transform.position.y) * (tf.position.y - transform.position.y));
         // Normalises the offset and scales it by speed. Example: offset (3,4), norm 5, speed 3
         // gives (1.8, 2.4).
-        float vZone = (tf.position.x - transform.position.x) / norm * speed;
-        float vCount = (tf.position.y - transform.position.y) / norm * speed;
-        return new Vector2(vZone,vCount);
+        float vx = (tf.position.x - transform.position.x) / norm * speed;
+        float vy = (tf.position.y - transform.position.y) / norm * speed;
+        return new Vector2(vx,vy);
     }
     
     private void SetTurn()

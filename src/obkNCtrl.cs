@@ -293,9 +293,9 @@ public class obkNCtrl : MonoBehaviour
         }
         // Zero distance gives a NaN velocity through the divisions below.
         float norm = Mathf.Sqrt((tf.position.x - transform.position.x) * (tf.position.x - transform.position.x) + (tf.position.y - transform.position.y) * (tf.position.y - transform.position.y));
-        float vZone = (tf.position.x - transform.position.x) / norm * speed;
-        float vCount = (tf.position.y - transform.position.y) / norm * speed;
-        return new Vector2(vZone,vCount);
+        float vx = (tf.position.x - transform.position.x) / norm * speed;
+        float vy = (tf.position.y - transform.position.y) / norm * speed;
+        return new Vector2(vx,vy);
     }
     
     private void SetTurn()

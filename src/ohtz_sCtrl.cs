@@ -53,11 +53,11 @@ public class ohtz_sCtrl : MonoBehaviour
         animatorEye = efcEye.GetComponent<Animator>();
 
         objChkColl  = goVisObj.GetComponent<ObjChkColl>();
-        float posX01    = goVisObj.transform.position.x;
-        float posX02    = transform.position.x;
+        float xVis    = goVisObj.transform.position.x;
+        float xEnemy    = transform.position.x;
         // Offset of the view object from this object, kept so SetTurn can mirror it by twice the
         // offset.
-        rangeXGoVis     = posX01 - posX02;
+        rangeXGoVis     = xVis - xEnemy;
 
         if(objData.FlagLeft)
         {

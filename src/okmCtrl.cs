@@ -101,15 +101,15 @@ public class okmCtrl : BaseEnemy
     void SetAtkDirec()
     {
         bool flagPlLeft     = seObjPLSeek.CheckPLLeft();
-        float posR          = transform.position.x;
+        float posX          = transform.position.x;
 
         // Turns to face the player only while within ±4 on X, so it does not jump off toward an
         // edge.
-        if(flagPlLeft && objData.FlagLR == ObjData.FLAG_RIGHT && posR >= -4)
+        if(flagPlLeft && objData.FlagLR == ObjData.FLAG_RIGHT && posX >= -4)
         {
             objData.SetTurn();
         }
-        else if(!flagPlLeft && objData.FlagLR == ObjData.FLAG_LEFT && posR <= 4)
+        else if(!flagPlLeft && objData.FlagLR == ObjData.FLAG_LEFT && posX <= 4)
         {
             objData.SetTurn();
         }
