@@ -1395,8 +1395,7 @@ public class Ash01Ctrl : MonoBehaviour
     private void SetTimeWait(float tConst, float tAddRand) {
         float tm = tConst;
         if (tAddRand > 0f) {
-            float tRnd = Random.Range(0f, tAddRand);
-            tm += tRnd;
+            tm += Random.Range(0f, tAddRand);
         }
         timerWait = tm;
     }
@@ -1511,9 +1510,7 @@ public class Ash01Ctrl : MonoBehaviour
             }
             else {
                 scObjShake.DamegeShake(ObjShake.Impacts.mid);   // 振動実行
-                GameObject goo = Instantiate(goEfcDnf, transform.parent);       // やられエフェクト表示
-                EfcDnfProc efcDnfProc = goo.GetComponent<EfcDnfProc>();
-                efcDnfProc.Init(transform.position);
+                Instantiate(goEfcDnf, transform.parent).GetComponent<EfcDnfProc>().Init(transform.position);       // やられエフェクト表示
 
                 objWStdRun.WorkStdRun(0f);  // 歩行停止
 
@@ -1556,9 +1553,7 @@ public class Ash01Ctrl : MonoBehaviour
         // A heart or efcMtr hit only advances the phase while the boss is down; in any other state
         // the hit is consumed with no effect.
         if(flagHit && moveKind == eMoveKind.Down) {
-            GameObject goo = Instantiate(goEfcDnf, transform.parent);       // やられエフェクト表示
-            EfcDnfProc efcDnfProc = goo.GetComponent<EfcDnfProc>();
-            efcDnfProc.Init(transform.position);
+            Instantiate(goEfcDnf, transform.parent).GetComponent<EfcDnfProc>().Init(transform.position);       // やられエフェクト表示
 
             // 猛攻を消す
             for(int i = 0; i < listMonyu.Count; i++) {

@@ -108,8 +108,7 @@ public class CharCtrl : MonoBehaviour
         objWStdRun = GetComponent<ObjWStdRun>();
         objWJmp = GetComponent<ObjWJmp>();
         myRend = GetComponent<Renderer>();
-        GameObject goGP = GameObject.FindGameObjectWithTag(NameTag.GameController);
-        scGameProc = goGP.GetComponent<GameProc>();
+        scGameProc = GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GameProc>();
 
         posInit = new Vector2(transform.position.x, transform.position.y);
 

@@ -30,19 +30,16 @@ public class CmrCtrl : MonoBehaviour
             {
                 if (FlagPosOffset == false)
                 {
-                    Vector2 lockPos = GetLockPLPos();
-                    v = new(lockPos.x, lockPos.y);
+                    v = GetLockPLPos();
                 }
                 else
                 {
-                    Vector2 offPos = WorkPosOffset(false);
-                    v = new(offPos.x, offPos.y);
+                    v = WorkPosOffset(false);
                 }
             }
             else
             {
-                Vector2 offPos = WorkPosOffset(false);
-                v = new(offPos.x, offPos.y);
+                v = WorkPosOffset(false);
             }
 
             return v;

@@ -44,11 +44,9 @@ public class EfcNonBLsrCtrl : MonoBehaviour
         }else if(state == eState.Atk){
             if (timerWait <= 0.0f)
             {
-                BoxCollider2D sc2d;
-                sc2d = goEfc.GetComponent<BoxCollider2D>();
                 // goEfc must carry a BoxCollider2D; the hitbox only turns on here, once the half
                 // second has passed.
-                sc2d.enabled = true;
+                goEfc.GetComponent<BoxCollider2D>().enabled = true;
                 timerWait = timeEfcWait;
                 state = eState.Efc;
             }

@@ -96,9 +96,7 @@ public class EfcTtrOptCtrl : MonoBehaviour
 
                     // At end of life the burst effect spawns at this position and the bell removes
                     // itself.
-                    GameObject goEbst = Instantiate(goEfcDnf, transform.parent);
-                    EfcDnfProc scEP = goEbst.GetComponent<EfcDnfProc>();
-                    scEP.Init(transform.position);
+                    Instantiate(goEfcDnf, transform.parent).GetComponent<EfcDnfProc>().Init(transform.position);
                     DestroyImmediate(gameObject);
                 }
             }
@@ -126,8 +124,7 @@ public class EfcTtrOptCtrl : MonoBehaviour
         float sideAx = (tgtPos.x - transform.position.x) / hypotenuse * vSpeed;
         float sideAy = (tgtPos.y - transform.position.y) / hypotenuse * vSpeed;
         
-        Rigidbody2D rig2d = GetComponent<Rigidbody2D>();
-        rig2d.velocity = new Vector2(sideAx, sideAy);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(sideAx, sideAy);
         
         Instantiate(seBell, transform.parent);
     }

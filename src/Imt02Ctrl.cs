@@ -367,8 +367,7 @@ public class Imt02Ctrl : MonoBehaviour {
 		//ステージデータを再設定
 		scGameProc.ReSetStageData();
 		Instantiate(seStepped, transform.parent);
-		GameObject objDest = Instantiate(EfcDnf, transform.parent);
-		objDest.GetComponent<EfcDnfProc>().Init(transform.position);
+		Instantiate(EfcDnf, transform.parent).GetComponent<EfcDnfProc>().Init(transform.position);
 		//消滅
 		Destroy(gameObject);
 	}

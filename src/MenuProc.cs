@@ -327,8 +327,7 @@ public class MenuProc : MonoBehaviour
         }
         else  if (cMenus == Menus.title)
         {
-            GameObject cgc = GameObject.FindGameObjectWithTag(NameTag.GameController);
-            cgc.GetComponent<GameProc>().TitleBack();
+            GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GameProc>().TitleBack();
             FlagEnd = true;
         }
         else if (cMenus == Menus.credit)

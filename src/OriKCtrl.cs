@@ -41,9 +41,7 @@ public class OriKCtrl : MonoBehaviour
                 // se
                 Instantiate(seKeyOpen, this.transform.parent);
 
-                GameObject gokakin = Instantiate(goEfcDnf, this.transform.parent);
-                EfcDnfProc efcq = gokakin.GetComponent<EfcDnfProc>();
-                efcq.Init(transform.position);
+                Instantiate(goEfcDnf, this.transform.parent).GetComponent<EfcDnfProc>().Init(transform.position);
 
                 Destroy(other.gameObject);
             }

@@ -295,14 +295,12 @@ public class StageProc : MonoBehaviour
                 if (stateClear == GameInfo.States.Miss)
                 {
                     goPL.SetActive(false);
-                    GameObject missRing = scClrCtrl.GetGOMissRing();
-                    Instantiate(missRing, goPL.transform.position, Quaternion.identity, tfObjects);
+                    Instantiate(scClrCtrl.GetGOMissRing(), goPL.transform.position, Quaternion.identity, tfObjects);
                 }
                 else if (stateClear == GameInfo.States.HomeBack)
                 {
                     goPL.SetActive(false);
-                    GameObject clearRing2 = scClrCtrl.GetGOClearRing();
-                    Instantiate(clearRing2, goPL.transform.position, Quaternion.identity, tfObjects);
+                    Instantiate(scClrCtrl.GetGOClearRing(), goPL.transform.position, Quaternion.identity, tfObjects);
                 }
                 else
                 {
@@ -485,8 +483,7 @@ public class StageProc : MonoBehaviour
             {
                 scGameProc.SetCmrMode(CmrCtrl.CameraMode.Default);
                 World.SetPose(false);
-                GameObject gameController_obj = GameObject.FindGameObjectWithTag(NameTag.GameController);
-                gameController_obj.GetComponent<GameProc>().TitleBack();
+                GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GameProc>().TitleBack();
             }
         }
     }
@@ -546,8 +543,7 @@ public class StageProc : MonoBehaviour
                 {
                     goGOAL = Instantiate(objInfo.Go, new Vector3(objInfo.PosX, objInfo.PosY), Quaternion.identity, tfObjects);
                 }
-                ObjData obj_data = goGOAL.GetComponent<ObjData>();
-                obj_data.InitData(counterOILforObj, objInfo.PosX, objInfo.PosY, objInfo.Asymmetry, objInfo.FlagLeft);
+                goGOAL.GetComponent<ObjData>().InitData(counterOILforObj, objInfo.PosX, objInfo.PosY, objInfo.Asymmetry, objInfo.FlagLeft);
                 counterOILforObj++;
             }
 
@@ -707,8 +703,7 @@ public class StageProc : MonoBehaviour
     {
         float initOffsetY = goNextFH.GetComponent<FHCtrl>().initOffsetPosY;
         var my_go_fh = Instantiate(goNextFH, posStartFH, Quaternion.identity, tfFHs);
-        ObjData data = my_go_fh.GetComponent<ObjData>();
-        data.InitData(counterOILforFH, posStartFH.x, posStartFH.y + initOffsetY, true, false);
+        my_go_fh.GetComponent<ObjData>().InitData(counterOILforFH, posStartFH.x, posStartFH.y + initOffsetY, true, false);
         counterOILforFH++;
         // The counter is appended to the name so that each spawned instance gets a different name.
         my_go_fh.name = my_go_fh.name + counterOILforFH.ToString(); //インスタンスされると同じ名前のオブジェクトが出来る

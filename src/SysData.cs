@@ -370,12 +370,10 @@ public static class SysData
         /// </summary>
         public void SetCoins(int saveVal, int stageNum)
         {
-            bool retB = false;
             // ********** bitを判定して変数を更新する
             for (int i = 0; i < (COIN_AREA_MAX); ++i)
             {
-                retB = ((saveVal >> i) & 1) == 1 ? true : false;
-                Coins[stageNum, i] = retB;
+                Coins[stageNum, i] = ((saveVal >> i) & 1) == 1;
             }
         }
         /// <summary>
@@ -433,12 +431,10 @@ public static class SysData
         /// </summary>
         public void SetImtCs(int saveVal, int stageNum)
         {
-            bool retB = false;
             // ********** bitを判定して変数を更新する
             for (int i = 0; i < (COIN_AREA_MAX); ++i)
             {
-                retB = ((saveVal >> i) & 1) == 1 ? true : false;
-                ImtCs[stageNum, i] = retB;
+                ImtCs[stageNum, i] = ((saveVal >> i) & 1) == 1;
             }
         }
         /// <summary>

@@ -49,8 +49,7 @@ public class ikaBCtrl : MonoBehaviour
         listIka[1].transform.position = POS_IKA2;
         listIka[2].transform.position = POS_IKA3;
 
-        GameObject goTmp = Instantiate(goOhtz, transform.parent);
-        scOhtz = goTmp.GetComponent<ohtz_sCtrl>();
+        scOhtz = Instantiate(goOhtz, transform.parent).GetComponent<ohtz_sCtrl>();
     }
 
     void Update()

@@ -57,8 +57,7 @@ public class obkNCtrl : MonoBehaviour
     {
         objData = GetComponent<ObjData>();
         animator = GetComponent<Animator>();
-        ObjPLSeek objPLSeek = GetComponent<ObjPLSeek>();
-        tfPL = objPLSeek.GetPlayerTF();
+        tfPL = GetComponent<ObjPLSeek>().GetPlayerTF();
         animatorEye = efcEye.GetComponent<Animator>();
         objChkColl = goVisObj.GetComponent<ObjChkColl>();
         float xVis = goVisObj.transform.position.x;
@@ -277,8 +276,7 @@ public class obkNCtrl : MonoBehaviour
     {   //UNIファイヤー(3phase)
         GameObject obj = Instantiate(efcUni,transform.parent);
         obj.transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z);
-        Vector2 vec = GetV(SPEED_UNI);
-        obj.GetComponent<Rigidbody2D>().velocity = new Vector2(vec.x,vec.y);
+        obj.GetComponent<Rigidbody2D>().velocity = GetV(SPEED_UNI);
     }
 
     private Vector2 GetV(float speed)

@@ -52,8 +52,7 @@ public class rtgBCtrl : MonoBehaviour
             }
             else if(!flagChangeBGM && timer >= TIME_CHANGE_BGM)
             {
-                GameObject obj = GameObject.FindGameObjectWithTag(NameTag.GameController);
-                obj.GetComponent<GameProc>().StartBGMNormal(GameInfo.SNum.Stage3);
+                GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GameProc>().StartBGMNormal(GameInfo.SNum.Stage3);
                 // A negative timer stops all further Update work, so the intro plays once.
                 timer = -1;
             }

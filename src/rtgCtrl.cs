@@ -310,8 +310,7 @@ public class rtgCtrl : MonoBehaviour
             flagHit = false;
 
             // Switches the music back before the boss object is removed.
-            GameObject obj = GameObject.FindGameObjectWithTag(NameTag.GameController);
-            obj.GetComponent<GameProc>().StartBGMNormal(GameInfo.SNum.Stage3);
+            GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GameProc>().StartBGMNormal(GameInfo.SNum.Stage3);
 
             DestroyImmediate(goCarMD1); // 車MD削除
             DestroyImmediate(goCarMD2);

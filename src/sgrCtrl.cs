@@ -407,8 +407,7 @@ public class sgrCtrl : MonoBehaviour
                     -4.2f,
                     this.transform.position.z
                 );
-                Rigidbody2D rbBatu = goBatu.GetComponent<Rigidbody2D>();
-                rbBatu.velocity = new Vector2(0,8.0f);
+                goBatu.GetComponent<Rigidbody2D>().velocity = new Vector2(0,8.0f);
                 atkCnt += 1;
                 timerWait = 0.1f;
             }
@@ -458,24 +457,21 @@ public class sgrCtrl : MonoBehaviour
                     this.transform.position.x,
                     this.transform.position.y + 1.8f
                 );
-                Rigidbody2D rbB = goB.GetComponent<Rigidbody2D>();
-                rbB.velocity = new Vector2(-3.4f + ran, 2.8f);
+                goB.GetComponent<Rigidbody2D>().velocity = new Vector2(-3.4f + ran, 2.8f);
 
                 GameObject goB2 = Object.Instantiate(efcB_bg, this.transform.parent);
                 goB2.transform.position = new Vector3(
                     this.transform.position.x,
                     this.transform.position.y + 1.8f
                 );
-                Rigidbody2D rbB2 = goB2.GetComponent<Rigidbody2D>();
-                rbB2.velocity = new Vector2(-2.2f + ran, 2.4f); // 飛距離,　高さ
+                goB2.GetComponent<Rigidbody2D>().velocity = new Vector2(-2.2f + ran, 2.4f); // 飛距離,　高さ
 
                 GameObject goB3 = Object.Instantiate(efcB_bg, this.transform.parent);
                 goB3.transform.position = new Vector3(
                     this.transform.position.x,
                     this.transform.position.y + 1.8f
                 );
-                Rigidbody2D rbB3 = goB3.GetComponent<Rigidbody2D>();
-                rbB3.velocity = new Vector2(-1.0f + ran, 2.0f);   // 飛距離,　高さ              
+                goB3.GetComponent<Rigidbody2D>().velocity = new Vector2(-1.0f + ran, 2.0f);   // 飛距離,　高さ              
                 if (kind == eMoveKind.Mode3rd)
                 {
                     GameObject goB4 = Object.Instantiate(efcB_bg, this.transform.parent);
@@ -483,24 +479,21 @@ public class sgrCtrl : MonoBehaviour
                         this.transform.position.x,
                         this.transform.position.y + 1.8f
                     );
-                    Rigidbody2D rbB4 = goB4.GetComponent<Rigidbody2D>();
-                    rbB4.velocity = new Vector2(-3.6f + ran, 2.8f);
+                    goB4.GetComponent<Rigidbody2D>().velocity = new Vector2(-3.6f + ran, 2.8f);
 
                     GameObject goB5 = Object.Instantiate(efcB_bg, this.transform.parent);
                     goB5.transform.position = new Vector3(
                         this.transform.position.x,
                         this.transform.position.y + 1.8f
                     );
-                    Rigidbody2D rbB5 = goB5.GetComponent<Rigidbody2D>();
-                    rbB5.velocity = new Vector2(-2.4f + ran, 2.4f); // 飛距離,　高さ
+                    goB5.GetComponent<Rigidbody2D>().velocity = new Vector2(-2.4f + ran, 2.4f); // 飛距離,　高さ
 
                     GameObject goB6 = Object.Instantiate(efcB_bg, this.transform.parent);
                     goB6.transform.position = new Vector3(
                         this.transform.position.x,
                         this.transform.position.y + 1.8f
                     );
-                    Rigidbody2D rbB6 = goB6.GetComponent<Rigidbody2D>();
-                    rbB6.velocity = new Vector2(-1.2f + ran, 2.0f);   // 飛距離,　高さ                  
+                    goB6.GetComponent<Rigidbody2D>().velocity = new Vector2(-1.2f + ran, 2.0f);   // 飛距離,　高さ                  
 
                 }
                 timerWait = 1.0f;
@@ -549,8 +542,7 @@ public class sgrCtrl : MonoBehaviour
                     this.transform.position.x,
                     this.transform.position.y + 1.8f
                 );
-                Rigidbody2D rbK = goK.GetComponent<Rigidbody2D>();
-                rbK.velocity = new Vector2(-0.8f, 2.4f);
+                goK.GetComponent<Rigidbody2D>().velocity = new Vector2(-0.8f, 2.4f);
                 Instantiate(seCP, this.transform.parent);
 
                 timerWait = 1.1f;
@@ -566,8 +558,7 @@ public class sgrCtrl : MonoBehaviour
                     this.transform.position.x,
                     this.transform.position.y + 1.8f
                 );
-                Rigidbody2D rbK = goK.GetComponent<Rigidbody2D>();
-                rbK.velocity = new Vector2(-1.65f, 2.7f);// 飛距離,　高さ
+                goK.GetComponent<Rigidbody2D>().velocity = new Vector2(-1.65f, 2.7f);// 飛距離,　高さ
                 Instantiate(seCP, this.transform.parent);
                 timerWait = 1.1f;
                 atkCnt = 3;
@@ -582,8 +573,7 @@ public class sgrCtrl : MonoBehaviour
                     this.transform.position.x,
                     this.transform.position.y + 1.8f
                 );
-                Rigidbody2D rbK = goK.GetComponent<Rigidbody2D>();
-                rbK.velocity = new Vector2(-2.5f, 3.0f);// 飛距離,　高さ
+                goK.GetComponent<Rigidbody2D>().velocity = new Vector2(-2.5f, 3.0f);// 飛距離,　高さ
                 Instantiate(seCP, this.transform.parent);
 
                 timerWait = 1.1f;

@@ -43,8 +43,7 @@ public class tnk02UniCtrl : MonoBehaviour
                 // second after the last bell.
                 if (timer <= 0 && countBell > 2)
                 {
-                    Vector2 v = GetV(SPEED_UNI);
-                    r2d.velocity = new Vector2(v.x, v.y);
+                    r2d.velocity = GetV(SPEED_UNI);
                     flagWorkEnd = true;
                 }
                 else if (timer <= 0.1 && countBell == 2)

@@ -332,15 +332,13 @@ public class ttrCtrl : MonoBehaviour
             {
                 GameObject uni = Instantiate(efcUni, transform.parent);
                 uni.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-                Vector2 v = GetV(SPEED_UNI);
-                uni.GetComponent<Rigidbody2D>().velocity = new Vector2(v.x, v.y);
+                uni.GetComponent<Rigidbody2D>().velocity = GetV(SPEED_UNI);
             }
             else if (aiNum == 4)
             {
                 GameObject uni = Instantiate(efcUni, transform.parent);
                 uni.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-                Vector2 v = GetV(SPEED_UNI);
-                uni.GetComponent<Rigidbody2D>().velocity = new Vector2(v.x, v.y);
+                uni.GetComponent<Rigidbody2D>().velocity = GetV(SPEED_UNI);
 
                 // Stage 4 adds four radial shots every 90 table steps on top of the aimed one;
                 // later stages fire a dense ring every 8 steps at speed 2.
