@@ -35,9 +35,8 @@ public class GCAreaProc : MonoBehaviour {
 	public void ChangeArea(int indexS, int indexA) {
 		scFadeCtrl.FadeOut();										// 暗転
 		gameProc.StartBGMNormal((GameInfo.SNum)indexS, indexA);		// 通常曲再生
-		// Waits 0.5 s, matching FadeCtrl.TIME_FADE, so the stage swaps only once the screen is
-		// black.
-		StartCoroutine(SetArea(0.5f, indexS, indexA));
+		// Waits for the fade, so the stage swaps only once the screen is black.
+		StartCoroutine(SetArea(FadeCtrl.TIME_FADE, indexS, indexA));
 		GameInfo.SetStateAreaMove(true);							// エリア移動中
 	}
 

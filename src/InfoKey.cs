@@ -193,7 +193,7 @@ public static class InfoKey {
 		PressUp   = Input.GetKey(KeyCode.UpArrow)   || Input.GetKey(Option.Key2ndUp);
 		PressDown = Input.GetKey(KeyCode.DownArrow) || Input.GetKey(Option.Key2ndDown);
 
-		KeyLR = 0f;
+		KeyLR = PLS_NONE;
 		if(Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(Option.Key2ndLeft))
 		{
 			KeyLR = PLS_LEFT;

@@ -262,8 +262,8 @@ public class NewGameProc : MonoBehaviour
             oldChar = newChar;
             SetImgChar(newChar);
         }
-        string strChara = strCont[0] + Option.GetCharacterStr(0) + World.RETURN;
-        string strMode = strCont[1] + Option.GetGameModeStr(0) + World.RETURN;
+        string strChara = strCont[(int)menus.Character] + Option.GetCharacterStr(0) + World.RETURN;
+        string strMode = strCont[(int)menus.Mode] + Option.GetGameModeStr(0) + World.RETURN;
         TimerTxtAme = TIME_TXT_AME;
         if (flagTxtame)
         {

@@ -444,11 +444,11 @@ public class SaveDataCtrl : MonoBehaviour
 			if (flagCoin == true)
 			{
 				// Coin row: ten coin values, then ten ImtCs values, read in that order.
-				for (int j = 0; j < 10; j++)
+				for (int j = 0; j < SysData.COIN_STAGE_MAX; j++)
 				{
 					SysData.ThisData.SetCoins(heapTmpData[i++], j);
 				}
-				for (int j = 0; j < 10; j++)
+				for (int j = 0; j < SysData.COIN_STAGE_MAX; j++)
 				{
 					SysData.ThisData.SetImtCs(heapTmpData[i++], j);
 				}

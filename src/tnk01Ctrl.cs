@@ -271,9 +271,9 @@ public class tnk01Ctrl : MonoBehaviour
       int angle = ang + counterShot;
 
       // A single subtraction is enough because ang+counterShot stays below 360+360.
-      if (angle >= 360)
+      if (angle >= World.NUM_TABLE_ROUND)
       {
-        angle -= 360;
+        angle -= World.NUM_TABLE_ROUND;
       }
 
       GameObject goEfc = Instantiate(efcB,transform.parent);
@@ -288,7 +288,7 @@ public class tnk01Ctrl : MonoBehaviour
     }
     // Resets at 360, so a full turn takes 90 volleys, or 18 seconds at 0.2 s each.
     counterShot += 4;
-    if (counterShot >= 360)
+    if (counterShot >= World.NUM_TABLE_ROUND)
     {
       counterShot = 0;
     }
