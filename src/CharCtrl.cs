@@ -442,9 +442,9 @@ public class CharCtrl : MonoBehaviour
                 }
                 if (TrbSt == Option.eTroubleshooter.mayu)
                 {
-                    // Recalls mayu's companion before swapping, or the PLEX one only when the
-                    // companion is out.
-                    if ((transform.tag != NameTag.PLEX || CharMyu.FlagOnAyu) && scCharMyu != null)
+                    // Recalls mayu's companion before swapping. Only mayu's own object holds CharMyu;
+                    // the PLEX one has none, and mayu's object answers the same press.
+                    if (scCharMyu != null)
                     {
                         scCharMyu.SetAyu(false);
                     }
